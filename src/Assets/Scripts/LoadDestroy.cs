@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class LoadDestroy : MonoBehaviour
+{
+    public void OnNetworkLoadedLevel()
+    {
+        Destroy(gameObject);
+    }
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class Visibility : MonoBehaviour {
+
+public virtual void Start() {
+
+GameObject Lever	= GameObject.Find("VIS_Slider");
+Lever.transform.position = transform.position;
+
+GlobalVariables GlobalVar	= (GlobalVariables)GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
+string[] Parse = transform.name.Split("_"[0]);
+GlobalVar.Visibility = int.Parse(Parse[1]);
+
+Destroy(this);
+
+}
+
+public virtual void Main () {
+
+}
+}

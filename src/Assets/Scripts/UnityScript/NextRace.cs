@@ -1,0 +1,91 @@
+#pragma warning disable 109
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using System.Collections;
+
+[Serializable]
+public class NextRace : MonoBehaviour
+{
+	public bool ShowText;
+	private GUISkin MySkin;
+	
+	// Use this for initialization
+	public virtual IEnumerator Start ()
+	{
+		return new StartGenerator(this).GetEnumerator();
+	}
+	
+	public virtual void SetGold ()
+	{
+		Renderer TrackState = (Renderer)GameObject.Find("TrackState").GetComponent(typeof(Renderer));
+		TrackState.enabled = true;
+		TrackState.material.SetTextureOffset("_MainTex", new Vector2(0.5F, 0));
+		TrackState.material.color = Color.yellow;
+	}
+	
+	public virtual void SetSilver ()
+	{
+		Renderer TrackState = (Renderer)GameObject.Find("TrackState").GetComponent(typeof(Renderer));
+		TrackState.enabled = true;
+		TrackState.material.SetTextureOffset("_MainTex", new Vector2(0.5F, 0));
+		TrackState.material.color = Color.white;
+	}
+	
+	public virtual void SetBronze ()
+	{
+		Renderer TrackState = (Renderer)GameObject.Find("TrackState").GetComponent(typeof(Renderer));
+		TrackState.enabled = true;
+		TrackState.material.SetTextureOffset("_MainTex", new Vector2(0.5F, 0));
+		TrackState.material.color = new Color(0.239F, 0.149F, 0.058F, 1);
+	}
+	
+	public virtual void OnGUI ()
+	{
+		bool temp = true;
+		if (ShowText == temp) {
+			GUI.skin = MySkin;
+			GUI.Label(new Rect(Screen.width * 0.5F - 140, Screen.height * 1 - (50), 380, 50), "Full version only");
+		}
+	}
+	
+	public virtual void Main ()
+	{
+	}
+	
+	[Serializable]
+	internal sealed class StartGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
+	{
+		
+		internal NextRace _self_;
+		
+		public StartGenerator (NextRace self_)
+		{
+			this._self_ = self_;
+		}
+		
+		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator ()
+		{
+			return new Enumerator(this._self_);
+		}
+		
+		[Serializable]
+		internal sealed class Enumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		{
+			
+			internal GlobalVariables _globalGameVariables;
+			
+			internal RaceStats _raceStatsScript;
+			
+			internal Renderer _trackState;
+			
+			internal NextRace _self_;
+			
+			public Enumerator (NextRace self_)
+			{
+				this._self_ = self_;
+			}
+		}
+	}
+}

@@ -1,0 +1,34 @@
+#pragma warning disable 109
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class SP_SS : MonoBehaviour
+{
+	
+	public virtual void Start ()
+	{
+		Network.Disconnect();
+		GlobalVariables _globalGameVariables;
+		_globalGameVariables = (GlobalVariables)GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
+		if (_globalGameVariables.SelectedTrack < _globalGameVariables.TrackUnlocked + 1) {
+			_globalGameVariables.SinglePlayer = true;
+			_globalGameVariables.Outside = false;
+			_globalGameVariables.Reversed = true;
+			_globalGameVariables.HardCoreMode = false;
+			_globalGameVariables.LapCount = 3;
+			_globalGameVariables.RaceType = "SP_SS";
+			_globalGameVariables.GreenOBSNumber = new Vector2[0];
+			_globalGameVariables.RedOBSNumber = new Vector2[0];
+			_globalGameVariables.BlueOBSNumber = new Vector2[0];
+			_globalGameVariables.YellowOBSNumber = new Vector2[0];
+			_globalGameVariables.RandomPUPs = false;
+			Application.LoadLevel("SpaceCityNet");
+		}
+	}
+	
+	public virtual void Main ()
+	{
+	}
+}

@@ -86,6 +86,30 @@ public class NextRace : MonoBehaviour
 			{
 				this._self_ = self_;
 			}
+			
+			public override bool MoveNext ()
+			{
+				switch (this._state) {
+				case 1:
+					return false;
+				case 2:
+					this._self_.ShowText = false;
+					break;
+				default:
+					this._globalGameVariables = (GlobalVariables)GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
+					if (this._globalGameVariables.SelectedTrack < 18) {
+						this._globalGameVariables.SelectedTrack++;
+						((InitSingleTrack)UnityEngine.Object.FindObjectOfType(typeof(InitSingleTrack))).ShowTrack();
+						break;
+					}
+					this._self_.MySkin = (GUISkin)Resources.Load("MySkin");
+					this._self_.ShowText = true;
+					return this.Yield(2, new WaitForSeconds(2));
+				}
+				UnityEngine.Object.Destroy(this._self_);
+				this.YieldDefault(1);
+				return false;
+			}
 		}
 	}
 }

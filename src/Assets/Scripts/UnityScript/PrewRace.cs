@@ -7,6 +7,16 @@ using UnityEngine;
 public class PrewRace : MonoBehaviour
 {
 	
+	public virtual void Start ()
+	{
+		GlobalVariables globalGameVariables = (GlobalVariables)GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
+		if (globalGameVariables.SelectedTrack > 1) {
+			globalGameVariables.SelectedTrack--;
+			((InitSingleTrack)UnityEngine.Object.FindObjectOfType(typeof(InitSingleTrack))).ShowTrack();
+		}
+		UnityEngine.Object.Destroy(this);
+	}
+	
 	public virtual void SetGold ()
 	{
 		Renderer TrackState = (Renderer)GameObject.Find("TrackState").GetComponent(typeof(Renderer));

@@ -58,6 +58,12 @@ public class RaceStats : MonoBehaviour {
         CoF_Best = "0:00.00"; CoF_Place = "N/A"; CoF_Clean = "Not Performed"; CoF_Top = "?";
     }
 
+    // The best place recorded for track 1 to 18 (in InitSingleTrack.SwitchTracks' order).
+    public virtual string PlaceOf(int track) {
+        return new string[] { CQ_Place, CS_Place, CF_Place, SQ_Place, SS_Place, SF_Place, WQ_Place, WS_Place, WF_Place,
+            IQ_Place, IS_Place, IF_Place, JQ_Place, JS_Place, JF_Place, CoQ_Place, CoS_Place, CoF_Place }[track - 1];
+    }
+
     public virtual void Main () {
     }
 }

@@ -12,6 +12,23 @@ public class InitSingleTrack : MonoBehaviour
     public Texture Map6;
     public GlobalVariables GV;
 
+    void Start()
+    {
+        GV = (GlobalVariables)GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
+        ShowTrack();
+    }
+
+    // Shows the selected track and the medal of its best place.
+    public virtual void ShowTrack()
+    {
+        SwitchTracks();
+        GameObject.Find("TrackState").renderer.enabled = false;
+        string place = ((RaceStats)GameObject.Find("RaceStats").GetComponent("RaceStats")).PlaceOf(GV.SelectedTrack).Split('/')[0];
+        if (place == "1") SetGold();
+        if (place == "2") SetSilver();
+        if (place == "3") SetBronze();
+    }
+
     public virtual void SetGold()
     {
         Renderer renderer = default(Renderer);

@@ -56,7 +56,7 @@ namespace UnityEngine
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = CloneTree(go, null, map);
 			foreach (var pair in map)
-				if (pair.Key is Component c) CopyFields(c, (Component)pair.Value, map);
+				if (pair.Key is Component c && !(c is Transform)) CopyFields(c, (Component)pair.Value, map);
 			foreach (var pair in map.ToList())
 				if (pair.Value is GameObject g) g.name = g == copy ? go.name + "(Clone)" : ((GameObject)pair.Key).name;
 			foreach (var pair in map.ToList())
@@ -227,9 +227,11 @@ namespace UnityEngine
 		internal IEnumerator routine;
 		internal float resumeAt;
 		internal bool done;
+		internal int frame = -1;
 		internal void Step()
 		{
-			if (done || Time.time < resumeAt) return;
+			if (done || Time.time < resumeAt || frame == Scene.Frames) return;
+			frame = Scene.Frames;
 			try { if (!owner || !routine.MoveNext()) { done = true; return; } }
 			catch (Exception e) { done = true; Scene.Errors.Add(e); Debug.Log(e); return; }
 			if (routine.Current is WaitForSeconds w) resumeAt = Time.time + w.seconds;

@@ -39,8 +39,10 @@ namespace UnityEngine
 			k.inTangent = k.outTangent = b.time == a.time ? 0 : (b.value - a.value) / (b.time - a.time);
 			keys[i] = k;
 		}
+		/// As Unity: where a key already sits at key.time, the moved key keeps its old time.
 		public int MoveKey(int index, Keyframe key)
 		{
+			if (keys.Where((k, i) => i != index && k.time == key.time).Any()) key.time = keys[index].time;
 			keys.RemoveAt(index);
 			int i = keys.Count(k => k.time < key.time);
 			keys.Insert(i, key);

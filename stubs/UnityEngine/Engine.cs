@@ -12,10 +12,10 @@ namespace UnityEngine
 		public static float time;
 		public static float deltaTime;
 		public static float timeScale = 1;
-		internal static float levelLoadTime;
+		internal static float levelLoadTime, fixedPending;
 		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
 		internal static void Advance() { deltaTime = 0.02f * timeScale; time += deltaTime; }
-		internal static void Reset() { time = deltaTime = levelLoadTime = 0; timeScale = 1; }
+		internal static void Reset() { time = deltaTime = levelLoadTime = fixedPending = 0; timeScale = 1; }
 	}
 
 	public static class Application

@@ -56,7 +56,7 @@ namespace UnityEngine
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = CloneTree(go, null, map);
 			foreach (var pair in map)
-				if (pair.Key is Component c) CopyFields(c, (Component)pair.Value, map);
+				if (pair.Key is Component c && !(c is Transform)) CopyFields(c, (Component)pair.Value, map);   // CloneTree set the transforms
 			foreach (var pair in map.ToList())
 				if (pair.Value is GameObject g) g.name = g == copy ? go.name + "(Clone)" : ((GameObject)pair.Key).name;
 			foreach (var pair in map.ToList())
@@ -291,8 +291,15 @@ namespace UnityEngine
 					m.started = true;
 					if (Invoke(m, "Start", null) is IEnumerator e) m.StartCoroutine(e);
 				}
-			Each("FixedUpdate");
-			Triggers();
+			// as Unity: FixedUpdate and the physics run once per 0.02 s of game time (none in a frame of a paused game)
+			float frameDelta = Time.deltaTime;
+			for (Time.fixedPending += frameDelta; Time.fixedPending > 0.0199f; Time.fixedPending -= 0.02f)
+			{
+				Time.deltaTime = 0.02f;
+				Each("FixedUpdate");
+				Triggers();
+			}
+			Time.deltaTime = frameDelta;
 			Each("Update");
 			foreach (Coroutine c in coroutines.ToList()) if (c.resumeAt <= Time.time) c.Step();
 			coroutines.RemoveAll(c => c.done);
@@ -354,7 +361,8 @@ namespace UnityEngine
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
-					if (boxes[i].gameObject != boxes[j].gameObject && boxes[i].bounds.Intersects(boxes[j].bounds))
+					// colliders of one body (one root, as under one Rigidbody) do not trigger each other
+					if (boxes[i].transform.root != boxes[j].transform.root && boxes[i].bounds.Intersects(boxes[j].bounds))
 					{
 						var key = ((Collider)boxes[i], (Collider)boxes[j]);
 						now.Add(key);

@@ -49,6 +49,7 @@ public class Statistics : MonoBehaviour
 		GameObject[] AI = GameObject.FindGameObjectsWithTag("AI");
 		foreach (GameObject Player in PL)
 			PlayerCount++;
+		PlayerCount += AI.Length;
 		if (!GlobalVariables.SinglePlayer && PlayerCount == GlobalVariables.PlayerNumber)
 			AntiLag.enabled = true;
 		if (ActualLap < 1)

@@ -358,11 +358,12 @@ namespace UnityEngine
 		static void Triggers()
 		{
 			var boxes = objects.Where(g => g && g.activeInHierarchy).SelectMany(g => g.components).OfType<BoxCollider>().Where(b => b && b.enabled).ToList();
+			var bounds = boxes.Select(b => b.bounds).ToList();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
 					// colliders of one body (one root, as under one Rigidbody) do not trigger each other
-					if (boxes[i].transform.root != boxes[j].transform.root && boxes[i].bounds.Intersects(boxes[j].bounds))
+					if (boxes[i].transform.root != boxes[j].transform.root && bounds[i].Intersects(bounds[j]))
 					{
 						var key = ((Collider)boxes[i], (Collider)boxes[j]);
 						now.Add(key);

@@ -136,8 +136,15 @@ public static class RaceScene
 		Obj(null, "TubeOutside", typeof(MeshRenderer), typeof(HideExt));
 		Obj(null, "TubeInside", typeof(MeshRenderer), typeof(HideInt));
 		Obj(null, "DepthEffects", typeof(MobileDisabler));
+		// the level's moving parts: lights, water, signs, viewpoints
+		Transform spawn = GameObject.Find("PlayerSpawn").transform;
 		Obj(null, "TunnelLight", typeof(Light), typeof(LightCone));
-		Obj(null, "Water", typeof(MeshRenderer), typeof(UVAnimation));
+		Obj(null, "Spotlight", typeof(Light), typeof(LookAt)).GetComponent<LookAt>().Watch = spawn;
+		Obj(null, "Water", typeof(MeshRenderer), typeof(UVAnimation), typeof(UVAnimationDetailMap));
+		Obj(null, "Screens", typeof(MeshRenderer), typeof(UVAnimation2), typeof(UVAnimationSPRITE)).GetComponent<UVAnimationSPRITE>().offset = new Vector2(0.25f, 0);
+		Obj(null, "TrackName", typeof(TextMesh), typeof(TextEndMark)).GetComponent<TextMesh>().text = "METRO CITY";
+		Obj(null, "StartViewpoint", typeof(MainViewpoint)).GetComponent<MainViewpoint>().LookAtObj = spawn;
+		Obj(null, "ReplayCamera", typeof(Camera), typeof(SmoothFollow)).GetComponent<SmoothFollow>().target = spawn;
 
 		for (int i = 0; i < aiOpponents; i++)
 		{
@@ -152,6 +159,7 @@ public static class RaceScene
 	static void Prefabs()
 	{
 		obstacleMat = new Material { name = "Obstacle" };
+		foreach (string name in new[] { "BarrierPulse", "SidePulse", "CollisionPulse" }) Scene.Prefab(name).AddComponent<SelfDestruct>();
 		BikePrefab();
 		foreach (Type t in new[] { typeof(PUp_Speed), typeof(PUp_Breake), typeof(PUp_PassShield), typeof(PUp_SpeedShield) })
 		{
@@ -166,7 +174,6 @@ public static class RaceScene
 			obst.AddComponent<BoxCollider>(); obst.AddComponent<MeshRenderer>().sharedMaterial = obstacleMat;
 			Box(obst, "Untagged", new Vector3(name.StartsWith("Obst_Out") ? 40 : 8, 2, 2));
 		}
-		foreach (string name in new[] { "BarrierPulse", "SidePulse", "CollisionPulse" }) Scene.Prefab(name).AddComponent<SelfDestruct>();
 		Scene.Prefab("Navigator").AddComponent<MeshRenderer>();
 		GameObject ghost = Scene.Prefab("NetworkGhost");
 		GameObject ghostBike = Obj(ghost, "Bike", typeof(MeshRenderer), typeof(billboard));
@@ -205,7 +212,7 @@ public static class RaceScene
 			sc.GetComponent<SideCollider>().SidePulse = ((GameObject)Resources.Load("SidePulse")).transform;
 		}
 		Box(Obj(bike, "WhizCollider", typeof(BoxCollider), typeof(WhizCollider)), "PCollider", Vector3.one * 8);
-		GameObject camTarget = Obj(bike, "CamTarget"), camWatch = Obj(bike, "CamWatch");
+		GameObject camTarget = Obj(bike, "CamTarget", typeof(BikeShake)), camWatch = Obj(bike, "CamWatch");
 		camTarget.transform.localPosition = new Vector3(0, 1, -2);
 		camWatch.transform.localPosition = new Vector3(0, 0, 3);
 

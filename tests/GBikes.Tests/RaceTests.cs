@@ -105,7 +105,7 @@ public class RaceTests : Host
 		for (int jet = 0; jet < 2; jet++)
 		{
 			Scene.Reset();
-			RaceScene.Load(gv => gv.JetType = jet * 3);
+			RaceScene.Load(gv => gv.JetType = jet * 3, jet);
 			RaceScene.Go();
 			Scene.Run(250);
 			speed[jet] = RaceScene.FD.Speed;
@@ -120,6 +120,14 @@ public class RaceTests : Host
 		Assert.True(bike.thisCamera.fieldOfView > 70);
 		Assert.True(bike.LeftExhaust.localVelocity.y < -0.4f && bike.SmokeEmitor.emit);
 		Assert.Equal(fd.Speed * 50 - 50, bike.LeftExhaust.maxEmission, 0.1);
+		Assert.Equal("Bike", bike.ClosestOponent.name);   // the AI opponent's ghost, marked
+		Assert.Contains("Texture: Target", GUI.drawn);
+		Transform ghost = bike.ClosestOponent.transform, cam = bike.thisCamera.transform;
+		Assert.True(Vector3.Dot(ghost.forward, (cam.position - ghost.position).normalized) > 0.999f);   // billboard
+		Assert.True(Vector3.Distance(Pos("MomentumHelper"), bike.transform.position) < 5);
+		var sign = new HashSet<string>();
+		for (int i = 0; i < 50; i++) { Scene.Frame(); sign.Add(RaceScene.Get<TextMesh>("TrackName").text); }
+		Assert.Equal(new[] { "METRO CITY", "METRO CITY\u2588" }, sign.OrderBy(t => t));
 
 		Input.axes["Horizontal"] = 1;
 		Scene.Run(10);
@@ -161,6 +169,8 @@ public class RaceTests : Host
 		Assert.Equal(before - (0.5f - 0.16f * 0.5f), RaceScene.FD.Speed, 0.05);
 		Assert.Equal(1, iPhoneUtils.Vibrations);
 		Assert.Equal(1, bike.transform.Cast<Transform>().Count(t => t.name == "BarrierPulse(Clone)"));
+		Scene.Run(5.1f);
+		Assert.Null(bike.transform.Find("BarrierPulse(Clone)"));   // gone after its 5 s
 
 		gv.PassShieldMode = true;
 		Hit("Obst_HR").SetActive(false);

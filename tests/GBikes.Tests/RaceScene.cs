@@ -105,8 +105,8 @@ public static class RaceScene
 		Obj(null, "ObstMatHelper", typeof(MeshRenderer)).renderer.sharedMaterial = obstacleMat;
 		Obj(null, "Statistics", typeof(Statistics));
 		Obj(null, "PlayerSpawn");
-		Box(Obj(null, "TrackEndLine", typeof(BoxCollider), typeof(TrackEnd)), "Finish", Vector3.one * 40, 11).transform.position = At(0.5f);
-		GameObject reversedLine = Box(Obj(null, "TrackEndLine", typeof(BoxCollider), typeof(TrackEnd)), "Finish", Vector3.one * 40, 11);
+		Box(Obj(null, "TrackEndLine", typeof(BoxCollider), typeof(TrackEnd)), "Finish", Vector3.one * 60, 11).transform.position = At(0.5f);
+		GameObject reversedLine = Box(Obj(null, "TrackEndLine", typeof(BoxCollider), typeof(TrackEnd)), "Finish", Vector3.one * 60, 11);
 		reversedLine.transform.position = At(0.5f, -1);
 		reversedLine.GetComponent<TrackEnd>().Reversed = true;
 		// an obstacle in the top of the tube, at 2 s of the path

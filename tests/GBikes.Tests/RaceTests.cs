@@ -257,10 +257,24 @@ public class RaceTests : Host
 	}
 
 	[Fact]
-	public void TheLineForTheOtherDirectionCountsNoLap()
+	public void OfTwoLapsTheFasterIsTheBestLap()
+	{
+		RaceScene.Load(g => g.LapCount = 2);
+		RaceScene.Go();
+		Statistics stats = RaceScene.Stats;
+		RaceScene.Until(() => stats.ActualLap == 2);
+		float first = stats.BestTimeLap;
+		RaceScene.Until(() => GameObject.Find("RaceResult"));
+		Assert.True(stats.BestTimeLap > 10 && stats.BestTimeLap < first);   // the second, at full speed
+		Assert.Empty(Scene.Errors);
+	}
+
+	[Fact]
+	public void InAReversedRaceOnlyTheReversedLineCountsLaps()
 	{
 		RaceScene.Load(g => g.Reversed = true);
-		RaceScene.Touch();
+		RaceScene.Go();
+		RaceScene.Until(() => RaceScene.Stats.ActualLap == 1);
 		Assert.True(RaceScene.Get<TrackEnd>("TrackEndLine").Reversed);
 		Assert.Single(Object.FindObjectsOfType(typeof(TrackEnd)));
 		Assert.Empty(Scene.Errors);

@@ -49,9 +49,9 @@ public class Statistics : MonoBehaviour
 		GameObject[] AI = GameObject.FindGameObjectsWithTag("AI");
 		foreach (GameObject Player in PL)
 			PlayerCount++;
-		PlayerCount += AI.Length;
 		if (!GlobalVariables.SinglePlayer && PlayerCount == GlobalVariables.PlayerNumber)
 			AntiLag.enabled = true;
+		PlayerCount += AI.Length;
 		if (ActualLap < 1)
 		{
 			PlayerPOS = 0;

@@ -105,7 +105,7 @@ public class RaceTests : Host
 		for (int jet = 0; jet < 2; jet++)
 		{
 			Scene.Reset();
-			RaceScene.Load(gv => gv.JetType = jet * 3, jet);
+			RaceScene.Load(gv => { gv.JetType = jet * 3; gv.Gyro = jet == 1; }, jet);
 			RaceScene.Go();
 			Scene.Run(250);
 			speed[jet] = RaceScene.FD.Speed;
@@ -137,6 +137,12 @@ public class RaceTests : Host
 		Scene.Run(20);
 		Assert.True(bike.rotationZ < 0);
 		Input.touches = new Touch[0];
+		Scene.Run(30);
+		float roll = bike.rotationZ;
+		Input.acceleration = new Vector3(0, -0.5f, 0);   // the phone tilted, with the gyro on
+		Scene.Run(5);
+		Assert.Equal(roll + 5 * 8, bike.rotationZ, 0.01);
+		Input.acceleration = Vector3.zero;
 
 		// the camera button: inside camera, front camera, back to the bike's
 		foreach (string on in new[] { "CameraInt", "CameraFront", "" })

@@ -42,7 +42,7 @@ namespace UnityEngine
 		/// As Unity: where a key already sits at key.time, the moved key keeps its old time.
 		public int MoveKey(int index, Keyframe key)
 		{
-			if (keys.Where((k, i) => i != index && k.time == key.time).Any()) key.time = keys[index].time;
+			if (keys.Where((k, j) => j != index && k.time == key.time).Any()) key.time = keys[index].time;
 			keys.RemoveAt(index);
 			int i = keys.Count(k => k.time < key.time);
 			keys.Insert(i, key);

@@ -14,4 +14,14 @@ namespace UnityEngine
 		/// True for the local player's objects; the host sets it false on a remote player's copy.
 		public bool isMine = true;
 	}
+
+	/// What a NetworkView carries of a script's state: written values are kept, and read back in the same order.
+	public class BitStream
+	{
+		public bool isWriting;
+		internal System.Collections.Generic.List<float> values = new System.Collections.Generic.List<float>();
+		int read;
+		public void Serialize(ref float value) { if (isWriting) values.Add(value); else value = values[read++]; }
+	}
+	public struct NetworkMessageInfo { }
 }

@@ -51,6 +51,7 @@ public class Statistics : MonoBehaviour
 			PlayerCount++;
 		if (!GlobalVariables.SinglePlayer && PlayerCount == GlobalVariables.PlayerNumber)
 			AntiLag.enabled = true;
+		PlayerCount += AI.Length;
 		if (ActualLap < 1)
 		{
 			PlayerPOS = 0;

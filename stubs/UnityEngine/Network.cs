@@ -4,6 +4,7 @@ namespace UnityEngine
 {
 	public static class Network
 	{
+		/// False unless the host makes this peer the race's server.
 		public static bool isServer;
 		public static void Disconnect() { }
 		public static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group) { return Object.Instantiate(prefab, position, rotation); }

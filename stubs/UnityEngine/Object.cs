@@ -226,10 +226,12 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal float resumeAt;
+		internal int frame;   // as Unity: a coroutine goes on at most once a frame (started in an Update, it goes on in the next)
 		internal bool done;
 		internal void Step()
 		{
 			if (done || Time.time < resumeAt) return;
+			frame = Scene.Frames;
 			try { if (!owner || !routine.MoveNext()) { done = true; return; } }
 			catch (Exception e) { done = true; Scene.Errors.Add(e); Debug.Log(e); return; }
 			if (routine.Current is WaitForSeconds w) resumeAt = Time.time + w.seconds;
@@ -268,7 +270,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in objects) g.destroyed = true;
 			objects.Clear(); destroys.Clear(); coroutines.Clear(); levels.Clear(); resources.Clear(); touching.Clear();
-			QuitRequested = false; Frames = 0; Errors.Clear();
+			QuitRequested = false; Frames = 0; Errors.Clear(); Network.isServer = false;
 			Time.Reset(); Input.Reset(); Debug.Logged.Clear(); iPhoneUtils.Vibrations = 0; GUI.Reset(); PlayerPrefs.Reset(); Application.loadedLevelName = "";
 			Screen.width = 480; Screen.height = 320; AudioListener.volume = 1;
 		}
@@ -301,7 +303,7 @@ namespace UnityEngine
 			}
 			Time.deltaTime = frameDelta;
 			Each("Update");
-			foreach (Coroutine c in coroutines.ToList()) if (c.resumeAt <= Time.time) c.Step();
+			foreach (Coroutine c in coroutines.ToList()) if (c.resumeAt <= Time.time && c.frame < Scene.Frames) c.Step();
 			coroutines.RemoveAll(c => c.done);
 			foreach (GameObject g in objects.ToList())
 				if (g && g.activeInHierarchy)

@@ -17,6 +17,7 @@ public class MultiplayerTests : Host
 	public void MultiplayerMenusOpenAndTrackSettingsAreStored()
 	{
 		GlobalVariables gv = Globals();
+		gv.Outside = true;   // kept: TrackSettings starts from the stored settings
 		GameObject cam = Make("Main Camera", typeof(Camera), typeof(MainCamera));
 		cam.tag = "MainCamera";
 		((MainCamera)cam.GetComponent("MainCamera")).LookAtObj = Make("ViewPoint_Main").transform;
@@ -49,7 +50,7 @@ public class MultiplayerTests : Host
 			Scene.Run(2);
 		}
 		Assert.True(gv.Reversed);
-		Assert.False(gv.Outside);
+		Assert.True(gv.Outside);
 		Assert.True(gv.HardCoreMode);
 		Assert.Null(GameObject.Find("TrackSettings"));
 		Assert.Equal(2, Under(cam, "MultiplayerMenu"));

@@ -4,6 +4,7 @@ namespace UnityEngine
 {
 	public static class Network
 	{
+		/// False unless the host makes this peer the race's server.
 		public static bool isServer;
 		public static void Disconnect() { }
 		public static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group) { return Object.Instantiate(prefab, position, rotation); }
@@ -14,4 +15,14 @@ namespace UnityEngine
 		/// True for the local player's objects; the host sets it false on a remote player's copy.
 		public bool isMine = true;
 	}
+
+	/// What a NetworkView carries of a script's state: written values are kept, and read back in the same order.
+	public class BitStream
+	{
+		public bool isWriting;
+		internal System.Collections.Generic.List<float> values = new System.Collections.Generic.List<float>();
+		int read;
+		public void Serialize(ref float value) { if (isWriting) values.Add(value); else value = values[read++]; }
+	}
+	public struct NetworkMessageInfo { }
 }

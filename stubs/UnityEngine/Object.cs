@@ -230,7 +230,7 @@ namespace UnityEngine
 		internal int frame = -1;
 		internal void Step()
 		{
-			if (done || Time.time < resumeAt || frame == Scene.Frames) return;
+			if (done || Time.time < resumeAt || frame == Scene.Frames) return;   // as Unity: at most once a frame
 			frame = Scene.Frames;
 			try { if (!owner || !routine.MoveNext()) { done = true; return; } }
 			catch (Exception e) { done = true; Scene.Errors.Add(e); Debug.Log(e); return; }
@@ -270,7 +270,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in objects) g.destroyed = true;
 			objects.Clear(); destroys.Clear(); coroutines.Clear(); levels.Clear(); resources.Clear(); touching.Clear();
-			QuitRequested = false; Frames = 0; Errors.Clear();
+			QuitRequested = false; Frames = 0; Errors.Clear(); Network.isServer = false;
 			Time.Reset(); Random.Reset(); Input.Reset(); Debug.Logged.Clear(); iPhoneUtils.Vibrations = 0; GUI.Reset(); PlayerPrefs.Reset(); Application.loadedLevelName = "";
 			Screen.width = 480; Screen.height = 320; AudioListener.volume = 1;
 		}

@@ -6,9 +6,7 @@ using System.Linq;
 namespace UnityEngine
 {
 	public class Texture : Object { }
-	public class Texture2D : Texture { }
 	public class AudioClip : Object { public float length; }
-	public class Shader : Object { }
 
 	public class Material : Object
 	{
@@ -19,7 +17,6 @@ namespace UnityEngine
 		public Material() { }
 		public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; offsets = new Dictionary<string, Vector2>(source.offsets); colors = new Dictionary<string, Color>(source.colors); }
 		public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }
-		public Vector2 GetTextureOffset(string propertyName) { Vector2 v; offsets.TryGetValue(propertyName, out v); return v; }
 		public void SetColor(string propertyName, Color color) { colors[propertyName] = color; }
 	}
 
@@ -41,7 +38,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 	}
 	public class BoxCollider : Collider
 	{
@@ -91,7 +87,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1, spread, dopplerLevel = 1, minDistance = 1, maxDistance = 500, pitch = 1, pan, time;
+		public float volume = 1, spread, dopplerLevel = 1, minDistance = 1, maxDistance = 500, pan, time;
 		public AudioRolloffMode rolloffMode;
 		public bool loop, isPlaying;
 		public void Play() { isPlaying = true; }
@@ -113,12 +109,10 @@ namespace UnityEngine
 	public class ParticleEmitter : Component
 	{
 		public bool enabled = true, emit = true;
-		public float minSize, maxSize, minEnergy, maxEnergy, minEmission, maxEmission;
-		public Vector3 localVelocity, worldVelocity;
+		public float minEmission, maxEmission;
+		public Vector3 localVelocity;
 	}
 	public class EllipsoidParticleEmitter : ParticleEmitter { }
-
-	public class Light : Behaviour { public float intensity = 1, range = 10; public Color color = Color.white; }
 }
 
 namespace UnityEngine

@@ -210,7 +210,6 @@ namespace UnityEngine
 			return co;
 		}
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }

@@ -31,7 +31,6 @@ namespace UnityEngine
 			}
 		}
 		public Transform root { get { return parentRaw ? parentRaw.root : this; } }
-		public int childCount { get { return children.Count; } }
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
 		public Vector3 lossyScale { get { return parentRaw ? Vector3.Scale(parentRaw.lossyScale, localScale) : localScale; } }

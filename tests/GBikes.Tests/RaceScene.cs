@@ -138,8 +138,8 @@ public static class RaceScene
 		Obj(null, "DepthEffects", typeof(MobileDisabler));
 		// the level's moving parts: lights, water, signs, viewpoints
 		Transform spawn = GameObject.Find("PlayerSpawn").transform;
-		Obj(null, "TunnelLight", typeof(Light), typeof(LightCone));
-		Obj(null, "Spotlight", typeof(Light), typeof(LookAt)).GetComponent<LookAt>().Watch = spawn;
+		Obj(null, "TunnelLight", typeof(LightCone));
+		Obj(null, "Spotlight", typeof(LookAt)).GetComponent<LookAt>().Watch = spawn;
 		Obj(null, "Water", typeof(MeshRenderer), typeof(UVAnimation), typeof(UVAnimationDetailMap));
 		Obj(null, "Screens", typeof(MeshRenderer), typeof(UVAnimation2), typeof(UVAnimationSPRITE)).GetComponent<UVAnimationSPRITE>().offset = new Vector2(0.25f, 0);
 		Obj(null, "TrackName", typeof(TextMesh), typeof(TextEndMark)).GetComponent<TextMesh>().text = "METRO CITY";

@@ -154,7 +154,7 @@ namespace UnityEngine
 		{
 			bool received = false;
 			foreach (Component c in components.ToList())
-				if (c && c is MonoBehaviour) received |= Scene.Call(c, methodName, value, true);
+				if (c && c is MonoBehaviour) received |= Scene.Call(c, methodName, value);
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.Log("SendMessage " + methodName + " has no receiver!");
 		}
@@ -184,7 +184,7 @@ namespace UnityEngine
 		public Animation animation { get { return gameObject.animation; } }
 		public Camera camera { get { return gameObject.camera; } }
 
-		internal virtual void Added() { if (this is MonoBehaviour && gameObject.activeInHierarchy) Scene.Call(this, "Awake", null, false); }
+		internal virtual void Added() { if (this is MonoBehaviour && gameObject.activeInHierarchy) Scene.Call(this, "Awake", null); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
@@ -316,8 +316,8 @@ namespace UnityEngine
 		/// What the player does: a click on a GameObject (as on the collider under the mouse).
 		public static void Click(GameObject target)
 		{
-			foreach (Component c in target.components.ToList()) if (c is MonoBehaviour && c) Call(c, "OnMouseDown", null, false);
-			foreach (Component c in target.components.ToList()) if (c is MonoBehaviour && c) Call(c, "OnMouseUp", null, false);
+			foreach (Component c in target.components.ToList()) if (c is MonoBehaviour && c) Call(c, "OnMouseDown", null);
+			foreach (Component c in target.components.ToList()) if (c is MonoBehaviour && c) Call(c, "OnMouseUp", null);
 		}
 
 		internal static void Kill(Object o)
@@ -415,13 +415,15 @@ namespace UnityEngine
 					.Where(x => x.Name == name && x.GetParameters().Length <= 1).OrderByDescending(x => x.GetParameters().Length).FirstOrDefault();
 			return methods[(type, name)] = m;
 		}
-		static object Invoke(Component c, string name, object value) { object result = null; Call(c, name, value, false, r => result = r); return result; }
-		internal static bool Call(Component c, string name, object value, bool withValue, Action<object> result = null)
+		/// Calls a script's method by name (with the value, if it takes one); false where it has none.
+		internal static bool Call(Component c, string name, object value) { object result; return Invoke(c, name, value, out result); }
+		static object Invoke(Component c, string name, object value) { object result; Invoke(c, name, value, out result); return result; }
+		static bool Invoke(Component c, string name, object value, out object result)
 		{
+			result = null;
 			MethodInfo m = Method(c.GetType(), name);
 			if (m == null) return false;
-			object[] args = m.GetParameters().Length == 0 ? new object[0] : new[] { value };
-			try { object r = m.Invoke(c, args); result?.Invoke(r); }
+			try { result = m.Invoke(c, m.GetParameters().Length == 0 ? new object[0] : new[] { value }); }
 			catch (TargetInvocationException e) { Errors.Add(e.InnerException); Debug.Log(e.InnerException); }
 			return true;
 		}

@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 
 // The game's settings and progress, on the "GlobalGameVariables" object that InitMainMenu brings from its prefab
-// and that lives across levels. Starting values: those that ResetGame.ResetPrefs writes.
+// and that lives across levels. Starting values: those that ResetGame.ResetPrefs writes,
+// but remoteIP starts at this machine, 127.0.0.1, not ResetPrefs' 10.0.0.1.
 [Serializable]
 public class GlobalVariables : MonoBehaviour
 {

@@ -368,7 +368,7 @@ public class CurveHolder : MonoBehaviour
 		float i = 0;
 		while (i < 10)
 		{
-			Progress = (int)(i / 20 * 100 + 1);
+			Progress = (int)(i / 10 * 100 + 1);
 			CollisionMap();
 			GameObject Navigator = Instantiate(Resources.Load("Navigator")) as GameObject;
 			Navigator.transform.position = transform.position;

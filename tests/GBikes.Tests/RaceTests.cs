@@ -69,7 +69,7 @@ public class RaceTests : Host
 		Assert.True(track.cnumber > 5 && track.CollisionMemory[1].x > 0);
 		Assert.True(Vector3.Distance(Curve(Step), Pos("PlayerSpawn")) < 0.01f);
 		Assert.True(Vector3.Distance(Curve(16 * Step), Pos("TrackEndLine")) < 0.01f);
-		Assert.Contains("Label: Race ready: 50", GUI.drawn);
+		Assert.Contains("Label: touch screen to start", GUI.drawn);
 		RaceScene.Go();
 		Scene.Run(300);
 		Assert.Equal(1, RaceScene.Stats.ActualLap);

@@ -126,6 +126,20 @@ public class TuningTests : Host
 	}
 
 	[Fact]
+	public void ShowBikeSlidesTheJetAndGlassPartsOutAndRemovesItself()
+	{
+		Tuning();
+		GameObject show = Button("Show", "ShowBike");
+		Scene.Run(1);
+		Scene.Click(show);
+		Scene.Run(51);
+		Assert.Equal(-1.25f, Part("Jet2").transform.localPosition.x, 4);   // ad: 50 steps out
+		Assert.Equal(0.375f, Part("Glass3").transform.localPosition.y, 4); // ae: 15 steps up
+		Assert.Null(show.GetComponent("ShowBike"));
+		Assert.Empty(Scene.Errors);
+	}
+
+	[Fact]
 	public void FittedPartsColourAndPanelsShowOnTheBike()
 	{
 		Tuning();

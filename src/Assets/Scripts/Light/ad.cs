@@ -25,6 +25,7 @@ if(Show == false && Distance > 0.5f){
 
 public virtual void ShowEngine()		{Show = true;}
 public virtual void HideEngine()		{Show = false;}
+public virtual void ShowParts()		{Show = true;}
 
 public virtual void Main () {
 }

@@ -25,6 +25,7 @@ if(Show == false && Distance > 0.5f){
 
 public virtual void ShowGlass()		{Show = true;}
 public virtual void HideGlass()		{Show = false;}
+public virtual void ShowParts()		{Show = true;}
 
 public virtual void Main () {
 }

@@ -421,7 +421,7 @@ public class PlayerBike : MonoBehaviour
                 Statistics.Dist -= 0.0018f;
             }
             else
-                FD.Speed = Mathf.Clamp(FD.Speed - (0.5f - Penetreability * 0.5f), 1, 500);
+                FD.Speed = Mathf.Clamp(FD.Speed - (0.5f - Penetreability * 0.5f), 0, 500);
 
         }
 

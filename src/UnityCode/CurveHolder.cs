@@ -345,7 +345,7 @@ public class CurveHolder : MonoBehaviour
 		GlobalVariables.StabilizerTypeUpgrade = (int)(Random.value * 1);
 		GlobalVariables.GlassType = (int)(Random.value * 3);
 		GlobalVariables.GlassTypeUpgrade = (int)(Random.value * 3);
-		float BikeColor = Random.value * 2;
+		int BikeColor = (int)(Random.value * 3);
 		if (BikeColor == 0)
 		{
             GlobalVariables.ColorRed = 1;

@@ -141,7 +141,8 @@ public static class RaceScene
 		Obj(null, "TunnelLight", typeof(LightCone));
 		Obj(null, "Spotlight", typeof(LookAt)).GetComponent<LookAt>().Watch = spawn;
 		Obj(null, "Water", typeof(MeshRenderer), typeof(UVAnimation), typeof(UVAnimationDetailMap));
-		Obj(null, "Screens", typeof(MeshRenderer), typeof(UVAnimation2), typeof(UVAnimationSPRITE)).GetComponent<UVAnimationSPRITE>().offset = new Vector2(0.25f, 0);
+		Obj(null, "Screens", typeof(MeshRenderer), typeof(UVAnimation2));
+		Obj(null, "ScreenSprite", typeof(MeshRenderer), typeof(UVAnimationSPRITE)).GetComponent<UVAnimationSPRITE>().offset = new Vector2(0.25f, 0);
 		Obj(null, "TrackName", typeof(TextMesh), typeof(TextEndMark)).GetComponent<TextMesh>().text = "METRO CITY";
 		Obj(null, "StartViewpoint", typeof(MainViewpoint)).GetComponent<MainViewpoint>().LookAtObj = spawn;
 		Obj(null, "ReplayCamera", typeof(Camera), typeof(SmoothFollow)).GetComponent<SmoothFollow>().target = spawn;

@@ -70,6 +70,7 @@ public class RaceTests : Host
 		Assert.True(Vector3.Distance(Curve(Step), Pos("PlayerSpawn")) < 0.01f);
 		Assert.True(Vector3.Distance(Curve(16 * Step), Pos("TrackEndLine")) < 0.01f);
 		Assert.Contains("Label: touch screen to start", GUI.drawn);
+		Assert.Equal(1, RaceScene.GV.ColorRed + RaceScene.GV.ColorGreen + RaceScene.GV.ColorBlue);   // one of red, green, blue
 		RaceScene.Go();
 		Scene.Run(300);
 		Assert.Equal(1, RaceScene.Stats.ActualLap);
@@ -128,6 +129,10 @@ public class RaceTests : Host
 		var sign = new HashSet<string>();
 		for (int i = 0; i < 50; i++) { Scene.Frame(); sign.Add(RaceScene.Get<TextMesh>("TrackName").text); }
 		Assert.Equal(new[] { "METRO CITY", "METRO CITY\u2588" }, sign.OrderBy(t => t));
+		Material screen = RaceScene.Get<Renderer>("ScreenSprite").materials[0];
+		float frame = screen.offsets["_MainTex"].x;
+		Scene.Run(2f);
+		Assert.Equal(frame + 0.5f, screen.offsets["_MainTex"].x, 4);   // the sprite's next frame once a second
 
 		Input.axes["Horizontal"] = 1;
 		Scene.Run(10);
@@ -168,12 +173,16 @@ public class RaceTests : Host
 		scrape.SetActive(false);
 		Assert.True(bike.rotationZ_Collider > 0 && bike.CollisionCount == 0);
 
-		Scene.Run(600);
 		float before = RaceScene.FD.Speed;
 		Hit("Obst_HR").SetActive(false);
-		Assert.Equal(1, bike.CollisionCount);
+		Assert.True(RaceScene.FD.Speed < before);   // a slow bike slows down too
+
+		Scene.Run(600);
+		before = RaceScene.FD.Speed;
+		Hit("Obst_HR").SetActive(false);
+		Assert.Equal(2, bike.CollisionCount);
 		Assert.Equal(before - (0.5f - 0.16f * 0.5f), RaceScene.FD.Speed, 0.05);
-		Assert.Equal(1, iPhoneUtils.Vibrations);
+		Assert.Equal(2, iPhoneUtils.Vibrations);
 		Assert.Equal(1, bike.transform.Cast<Transform>().Count(t => t.name == "BarrierPulse(Clone)"));
 		Scene.Run(5.1f);
 		Assert.Null(bike.transform.Find("BarrierPulse(Clone)"));   // gone after its 5 s
@@ -185,7 +194,7 @@ public class RaceTests : Host
 		before = RaceScene.FD.Speed;
 		Hit("Obst_HR").SetActive(false);
 		Assert.True(RaceScene.FD.Speed > before + 0.09f);
-		Assert.Equal(1, bike.CollisionCount);
+		Assert.Equal(2, bike.CollisionCount);
 		Assert.Empty(Scene.Errors);
 	}
 

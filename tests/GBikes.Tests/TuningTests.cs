@@ -126,6 +126,21 @@ public class TuningTests : Host
 	}
 
 	[Fact]
+	public void StabilizerUpgradeBlinksTheAccelerationBarBetweenUpgradedAndFitted()
+	{
+		Tuning();
+		gv.TailType = 1;
+		GameObject tail = Button("Tail", "Tail1");
+		Scene.Run(1);
+		Scene.Click(tail);
+		Scene.Run(2);
+		Assert.Equal(1.25f, Bar("Acceleration"), 4);    // tail and the upgraded stabilizer
+		Scene.Run(25);
+		Assert.Equal(1.125f, Bar("Acceleration"), 4);   // tail and the stabilizer fitted now
+		Assert.Empty(Scene.Errors);
+	}
+
+	[Fact]
 	public void ShowBikeSlidesTheJetAndGlassPartsOutAndRemovesItself()
 	{
 		Tuning();

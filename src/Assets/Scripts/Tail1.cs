@@ -79,7 +79,7 @@ public class Tail1 : MonoBehaviour {
 			}
 			
 			TopSpeedMod = (GlobalVariables.JetType * 0.15f) + (GlobalVariables.CoolingType * 0.1f);  
-			AccSpeedMod =  (GlobalVariables.JetType * 0.0675f) +  (GlobalVariables.TailType * 0.125f) + (GlobalVariables.StabilizerTypeUpgrade * 0.125f); 
+			AccSpeedMod =  (GlobalVariables.JetType * 0.0675f) +  (GlobalVariables.TailType * 0.125f) + (GlobalVariables.StabilizerType * 0.125f); 
 			Penetreability = (GlobalVariables.GlassType * 0.175f) + (GlobalVariables.NebType * 0.1f);
 			Steering = (GlobalVariables.WingsType * 0.1f) + (GlobalVariables.UpWingsType * 0.1f);
 			Energy = GlobalVariables.PowerCellType;

@@ -23,7 +23,7 @@ public class UVAnimationSPRITE : MonoBehaviour
             MS = renderer.materials;
             foreach (Material M in MS)
                 M.SetTextureOffset("_MainTex", CurrentOffset);
-            LastTime = (int)Time.time;
+            LastTime = (int)Time.time + 1;
         }
     }
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// AI opponents (job 16 of shared/JOBS.md), on the race level that RaceScene builds.
+/// AI opponents, on the race level that RaceScene builds.
 public class AITests : Host
 {
 	[Fact]

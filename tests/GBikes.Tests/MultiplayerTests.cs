@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// Multiplayer (jobs 19 and 20 of shared/JOBS.md): the menus, and a race on RaceScene's level with a remote player's bike copy.
+/// Multiplayer: the menus, and a race on RaceScene's level with a remote player's bike copy.
 public class MultiplayerTests : Host
 {
 	static GameObject Button(GameObject parent, string name, string script)

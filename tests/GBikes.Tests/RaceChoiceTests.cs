@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// Jobs 6 and 7: the race board (StatLoader, InitSingleTrack, NextRace / PrewRace) and the start of a race.
+/// The race board (StatLoader, InitSingleTrack, NextRace / PrewRace) and the start of a race.
 public class RaceChoiceTests : Host
 {
 	static readonly string[] Panels = { "City_Q", "City_S", "City_F", "Space_Q", "Space_S", "Space_F", "Water_Q", "Water_S", "Water_F",

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// The race (jobs 10 to 15, 17 and 18 of shared/JOBS.md), on the level and prefabs that RaceScene builds.
+/// The race, on the level and prefabs that RaceScene builds.
 public class RaceTests : Host
 {
 	const float Step = 0.033201f;   // CurveHolder's step along the path, one a frame

@@ -58,7 +58,6 @@ public class AIOponents : MonoBehaviour
     public int ObstacleNumber;
     public virtual void Start()
     {
-        bool yf = true;
         GlobalVariables = GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables") as GlobalVariables;
         if (!GlobalVariables.SinglePlayer)
         {
@@ -67,13 +66,13 @@ public class AIOponents : MonoBehaviour
         }
         else
         {
-            if (GlobalVariables.Outside == yf)
+            if (GlobalVariables.Outside)
             {
                 AdaptSpeed = AdaptSpeedOutside;
                 TopSpeed = TopSpeedOutside;
             }
 
-            if (GlobalVariables.Reversed == yf) AIPosition = AIPositionReversed;
+            if (GlobalVariables.Reversed) AIPosition = AIPositionReversed;
             TrackC = GameObject.Find("TrackCurve").GetComponent("CurveHolder") as CurveHolder;
             TrackCurvePX = TrackC.TransformX;
             TrackCurvePY = TrackC.TransformY;
@@ -129,10 +128,9 @@ public class AIOponents : MonoBehaviour
 
     public virtual IEnumerator CheckCollisions()
     {
-        bool a = true;
         yield return null;
         RaycastHit hit;
-        if (RaceInProgress == a && Physics.Linecast(GhostAI.transform.position, LastPosition, out hit) && CollisionTime > 1.5f)
+        if (RaceInProgress && Physics.Linecast(GhostAI.transform.position, LastPosition, out hit) && CollisionTime > 1.5f)
         {
             CollisionTime = 0;
             UnityEngine.Object SPulse = Instantiate(Resources.Load("CollisionPulse"), GhostAI.transform.position + GhostAI.transform.forward * 2, GhostAI.transform.rotation);

@@ -21,7 +21,6 @@ public partial class AntiLag : MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		bool esIgual = true;
 		Debug.Log("Antilag Running");
 		NetPlayers = new GameObject[4];
 		Ghosts = new GameObject[4];
@@ -32,7 +31,7 @@ public partial class AntiLag : MonoBehaviour
 		TrackCurvePY = TrackC.TransformY;
 		TrackCurvePZ = TrackC.TransformZ;
 		this.GlobalVariables = ((GlobalVariables)(GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables")));
-		if (this.GlobalVariables.SinglePlayer == esIgual)
+		if (this.GlobalVariables.SinglePlayer)
 		{
 			UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
 		}

@@ -47,12 +47,11 @@ public class CurveHolder : MonoBehaviour
 
 	public IEnumerator Start ()
 	{
-	    bool on = true;
 		CollisionMemory = new Vector2[100];
 		LastTransform = new GameObject();
 		GlobalVariables = (GlobalVariables)GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
 		if(Application.loadedLevelName != "GenerateTrack"){
-	    if(GlobalVariables.Reversed == on)
+	    if(GlobalVariables.Reversed)
 	    {
 	    CurveName = CurveNameReversed;    
 	    StartPos = StartPos_Reversed;

@@ -21,8 +21,7 @@ public class DemoVersion : MonoBehaviour
 
     void OnGUI()
     {
-        bool temp = true;
-        if (ShowText == temp)
+        if (ShowText)
         {
             GUI.skin = MySkin;
             GUI.Label(new Rect(Screen.width * 0.5f - 140, Screen.height * 1 - 50, 380, 50), "Full version only");

@@ -6,12 +6,11 @@ public class Environment : MonoBehaviour {
 
 public virtual void Start() {
 
-bool	EnvOn		=	true;								// Enabling of Environment
 GlobalVariables GlobalVar	= (GlobalVariables)GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
 
 if(transform.name == "EnvOn"){
 
-	if(GlobalVar.Environment != EnvOn){
+	if(!GlobalVar.Environment){
 		GameObject EnvOff	= GameObject.Find("EnvOff");
 		Material CubeMaterial = EnvOff.renderer.material;
 		EnvOff.renderer.material = transform.renderer.material;

@@ -100,7 +100,6 @@ public class FrontDetector : MonoBehaviour{
 	}
 	
 	void FixedUpdate () {
-		bool PassShieldMode=true;
 		CurrentPosition+=Speed*(float)0.0032*(4136/TrackC.TrackLenght);
 		
 		float[] distanceBuffer;
@@ -116,7 +115,7 @@ public class FrontDetector : MonoBehaviour{
 		RearDetector.LookAt(transform);
 		
 		//Accelerate bike
-		if(GlobalVariables.PassShieldMode==PassShieldMode)
+		if(GlobalVariables.PassShieldMode)
 		{
 			if(Speed<5)
 			Speed += (float)0.0065 + AccSpeedMod - Speed*(0.00185F-TopSpeedMod);

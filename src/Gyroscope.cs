@@ -6,12 +6,11 @@ public class Gyroscope : MonoBehaviour {
 
 public virtual void Start() {
 
-bool	GyrOn		=	true;								// Enabling of Gyroscope
 GlobalVariables GlobalVar	= (GlobalVariables)GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
 
 if(transform.name == "GyrOn"){
 
-	if(GlobalVar.Gyro != GyrOn){
+	if(!GlobalVar.Gyro){
 		GameObject EnvOff	= GameObject.Find("GyrOff");
 		Material CubeMaterial = EnvOff.renderer.material;
 		EnvOff.renderer.material = transform.renderer.material;

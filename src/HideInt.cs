@@ -6,8 +6,7 @@ public class HideInt : MonoBehaviour
 {
     public virtual void Start()
     {
-        bool off = true;
         GlobalVariables GBV = GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables") as GlobalVariables;
-        if (GBV.Outside == off) renderer.enabled = false;
+        if (GBV.Outside) renderer.enabled = false;
     }
 }

@@ -31,9 +31,8 @@ public class MenuCamera : MonoBehaviour
 
 	public void Update()
 	{
-		bool ready = true;
 		TrackC = (CurveHolder)GameObject.Find("TrackCurve").GetComponent("CurveHolder");
-		if(TrackC.CurvesReady == ready && Time.timeSinceLevelLoad > 1)
+		if(TrackC.CurvesReady && Time.timeSinceLevelLoad > 1)
 		{
 			if(!animation.isPlaying || Input.anyKey)
 			{

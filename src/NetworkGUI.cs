@@ -19,8 +19,7 @@ public class NetworkGUI : MonoBehaviour
 
     public virtual void Update()
     {
-        var condition = true;
-        if (this.MainCamera.inPlace == condition) this.Activate();
+        if (this.MainCamera.inPlace) this.Activate();
     }
 
     public virtual void Activate()

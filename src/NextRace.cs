@@ -43,8 +43,7 @@ public class NextRace : MonoBehaviour
 	
 	public virtual void OnGUI ()
 	{
-		bool temp = true;
-		if (ShowText == temp) {
+		if (ShowText) {
 			GUI.skin = MySkin;
 			GUI.Label(new Rect(Screen.width * 0.5F - 140, Screen.height * 1 - (50), 380, 50), "Full version only");
 		}

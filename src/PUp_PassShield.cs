@@ -56,9 +56,7 @@ public class PUp_PassShield : MonoBehaviour
 
     //Managing
 	public void Update (){
-        bool isActivated = true;
-
-        if (Activated == isActivated)
+        if (Activated)
         {
             GlobalVariables.PassShieldMode = true;
 

@@ -58,9 +58,7 @@ public class PUp_SpeedShield : MonoBehaviour
     //Managing
     public void Update()
     {
-        bool isActivated = true;
-
-        if (Activated == isActivated)
+        if (Activated)
         {
             GlobalVariables.SpeedShieldMode = true;
 

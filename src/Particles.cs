@@ -6,12 +6,11 @@ public class Particles : MonoBehaviour {
 
 public virtual void Start() {
 
-bool	PartOn		=	true;								// Enabling of Particles
 GlobalVariables GlobalVar	= (GlobalVariables)GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
 
 if(transform.name == "PartOn"){
 
-	if(GlobalVar.Particles != PartOn){
+	if(!GlobalVar.Particles){
 		GameObject PartOff	= GameObject.Find("PartOff");
 		Material CubeMaterial = PartOff.renderer.material;
 		PartOff.renderer.material = transform.renderer.material;

@@ -172,7 +172,6 @@ public class PlayerBike : MonoBehaviour
     public void Ride()
     {
 
-        bool GyroActive = true;
 
         transform.rotation = finalRotation;
 
@@ -213,7 +212,7 @@ public class PlayerBike : MonoBehaviour
 
         if (GlobalVariables.Outside == false)
         {
-            if (GlobalVariables.Gyro == GyroActive)
+            if (GlobalVariables.Gyro)
                 rotationZ += SmoothControll * (8 + Steering) - Input.acceleration.y * 16;
             else
                 rotationZ += SmoothControll * (8 + Steering);
@@ -226,7 +225,7 @@ public class PlayerBike : MonoBehaviour
         }
         else
         {
-            if (GlobalVariables.Gyro == GyroActive)
+            if (GlobalVariables.Gyro)
                 rotationZ -= SmoothControll * (8 + Steering) - Input.acceleration.y * 16;
             else
                 rotationZ -= SmoothControll * (8 + Steering);
@@ -369,11 +368,10 @@ public class PlayerBike : MonoBehaviour
 
     public void OnTriggerEnter(Collider Coll)
     {
-        bool isActivated = true;
-        if (GlobalVariables.SpeedShieldMode == isActivated)
+        if (GlobalVariables.SpeedShieldMode)
             FD.Speed = FD.Speed + 0.1f;
         else
-        if (Coll.tag != "Player" && Coll.tag != "PCollider" && Coll.tag != "Track" && Coll.tag != "Finish" && Coll.tag != "PUp" && GlobalVariables.PassShieldMode != isActivated)
+        if (Coll.tag != "Player" && Coll.tag != "PCollider" && Coll.tag != "Track" && Coll.tag != "Finish" && Coll.tag != "PUp" && !GlobalVariables.PassShieldMode)
         {
             CollisionCount++;
 
@@ -414,7 +412,7 @@ public class PlayerBike : MonoBehaviour
 
             Helper1.parent = transform;
 
-            if (GlobalVariables.HardCoreMode == isActivated)
+            if (GlobalVariables.HardCoreMode)
             {
                 FrontDetectorT.position = FrontDetectorT.position + FrontDetectorT.forward * 2;
                 FD.Speed = -0.1f;
@@ -430,12 +428,11 @@ public class PlayerBike : MonoBehaviour
 
     public void OnTriggerStay(Collider Coll)
     {
-        bool isActivated = true;
-        if (Coll.tag != "Player" && Coll.tag != "PCollider" && Coll.tag != "Track" && Coll.tag != "Finish" && Coll.tag != "PUp" && GlobalVariables.PassShieldMode != isActivated && GlobalVariables.SpeedShieldMode != isActivated)
+        if (Coll.tag != "Player" && Coll.tag != "PCollider" && Coll.tag != "Track" && Coll.tag != "Finish" && Coll.tag != "PUp" && !GlobalVariables.PassShieldMode && !GlobalVariables.SpeedShieldMode)
         {
             TurbineStart.Play();
             TurbineStart.time = FD.Speed * 10;
-            if (GlobalVariables.HardCoreMode == isActivated)
+            if (GlobalVariables.HardCoreMode)
             {
                 FrontDetectorT.position = FrontDetectorT.position + FrontDetectorT.forward * 2;
                 FD.Speed = -0.1f;

@@ -19,10 +19,9 @@ G_Bikes = GameObject.Find("G-Bikes");
 }
 
 public virtual void Update () {
-bool True = true;
-if(enable == True && State == false) scaleY += 4 * Time.deltaTime;
-if(enable == false && State == True) scaleY -= 4 * Time.deltaTime;
-if(scaleY > 1) State = True;
+if(enable && State == false) scaleY += 4 * Time.deltaTime;
+if(enable == false && State) scaleY -= 4 * Time.deltaTime;
+if(scaleY > 1) State = true;
 if(scaleY < 0.01f) {
 	State = false;
 	scaleY = 0;

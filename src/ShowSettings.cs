@@ -17,11 +17,10 @@ public virtual IEnumerator Start () {
 }
 
 public virtual void Update () {
-bool True = true;
-if(Started == True){
-if(enable == True && State == false) scaleY += 4 * Time.deltaTime;
-if(enable == false && State == True) scaleY -= 4 * Time.deltaTime;
-if(scaleY > 1) State = True;
+if(Started){
+if(enable && State == false) scaleY += 4 * Time.deltaTime;
+if(enable == false && State) scaleY -= 4 * Time.deltaTime;
+if(scaleY > 1) State = true;
 if(scaleY < 0.01f) {
 	State = false;
 	scaleY = 0;

@@ -24,8 +24,7 @@ public class SideCollider : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider Coll)
     {
-        bool iff = true;
-        if (Coll.tag != "Bike" && Coll.tag != "Finish" && Coll.tag != "PUp" && GlobalVariables.PassShieldMode != iff && GlobalVariables.SpeedShieldMode != iff)
+        if (Coll.tag != "Bike" && Coll.tag != "Finish" && Coll.tag != "PUp" && !GlobalVariables.PassShieldMode && !GlobalVariables.SpeedShieldMode)
         {
             GameObject CrashSound = new GameObject("CrashSound");
             CrashSound.transform.position = transform.position;
@@ -67,9 +66,7 @@ public class SideCollider : MonoBehaviour
 
     public virtual void OnTriggerStay(Collider Coll)
     {
-        bool x = true;
-
-        if (Coll.tag != "Bike" && Coll.tag != "Finish" && Coll.tag != "PUp" && GlobalVariables.PassShieldMode != x && GlobalVariables.SpeedShieldMode != x)
+        if (Coll.tag != "Bike" && Coll.tag != "Finish" && Coll.tag != "PUp" && !GlobalVariables.PassShieldMode && !GlobalVariables.SpeedShieldMode)
         {
             FD.Speed = FD.Speed * 1.01F;
             if (!GlobalVariables.Outside)

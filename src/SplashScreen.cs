@@ -24,7 +24,6 @@ public class SplashScreen : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool flag = true;
 		if (!(A >= 2) && !Back)
 		{
 			A += 1 * Time.deltaTime;
@@ -33,7 +32,7 @@ public class SplashScreen : MonoBehaviour
 		{
 			Back = true;
 		}
-		if (Back == flag)
+		if (Back)
 		{
 			A -= 1 * Time.deltaTime;
 		}

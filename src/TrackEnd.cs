@@ -18,13 +18,12 @@ public class TrackEnd : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool FirstInit = true;
 		if (other.tag == "Player")
 		{
 			NetworkView NetworkView = (NetworkView)other.GetComponent(typeof(NetworkView));
 			if (NetworkView)
 			{
-				if (NetworkView.isMine || GlobalVariables.SinglePlayer == FirstInit)
+				if (NetworkView.isMine || GlobalVariables.SinglePlayer)
 				{
 					Statistics Statistics = (Statistics) GameObject.Find("Statistics").GetComponent(typeof(Statistics));
 					Statistics.ActualLap = Statistics.ActualLap + 1;

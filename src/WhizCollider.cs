@@ -15,9 +15,7 @@ public class WhizCollider : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider Coll)
     {
-        bool x = true;
-
-        if (Coll.tag != "Bike" && Coll.tag != "Finish" && Coll.tag != "PUp" && Coll.tag != "Player" && Coll.tag != "PCollider" && Coll.transform.renderer.enabled == x)
+        if (Coll.tag != "Bike" && Coll.tag != "Finish" && Coll.tag != "PUp" && Coll.tag != "Player" && Coll.tag != "PCollider" && Coll.transform.renderer.enabled)
         {
             GameObject WhizSound = new GameObject("WhizSound");
             WhizSound.transform.position = transform.position;

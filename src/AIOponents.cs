@@ -84,7 +84,7 @@ public class AIOponents : MonoBehaviour
             RearAI = new GameObject();
 
             GhostAI = Instantiate(Resources.Load("NetworkGhost")) as GameObject;
-            (GhostAI.transform.Find("Bike").transform as Transform).renderer.material.SetTextureOffset("_MainTex", new Vector2(Mathf.Round(UnityEngine.Random.value) * 0.5f,
+            GhostAI.transform.Find("Bike").renderer.material.SetTextureOffset("_MainTex", new Vector2(Mathf.Round(UnityEngine.Random.value) * 0.5f,
 				   Mathf.Round(UnityEngine.Random.value) * 0.5f));
 
             Trail_Up = new GameObject();
@@ -216,7 +216,7 @@ public class AIOponents : MonoBehaviour
                 Speed = Mathf.Clamp(FD.Speed, Speed, Speed + 0.020f); //gradulai greicī didina laujant atsilikt no playera.
                 Speed += Mathf.Clamp(PlayerTopSpeed - Speed, 0, PlayerTopSpeed * 0.7f) * 0.002f + PlayerTopSpeed * 0.0005f;
 
-                AIPosition += Speed * 0.0031f * (4136 / (float)TrackC.TrackLenght);
+                AIPosition += Speed * 0.0031f * (4136 / TrackC.TrackLenght);
             }
 
             Speed = Mathf.Clamp(Speed, 0, PlayerTopSpeed * 1.05f);

@@ -33,12 +33,12 @@ public partial class AntiLag : MonoBehaviour
 		this.GlobalVariables = ((GlobalVariables)(GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables")));
 		if (this.GlobalVariables.SinglePlayer)
 		{
-			UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 		else
 		{
 			GameObject[] allPlayers;
-			allPlayers = ((GameObject[])(GameObject.FindGameObjectsWithTag("Player")));
+			allPlayers = GameObject.FindGameObjectsWithTag("Player");
 			{
 				GameObject Player;
 				for(var Player__enumerator = Boo.Lang.Runtime.RuntimeServices.GetEnumerable(allPlayers).GetEnumerator(); Player__enumerator.MoveNext(); )

@@ -49,7 +49,7 @@ public partial class CountDown : MonoBehaviour
 			{
 				ConnectedPlayers = 0;
 				GameObject[] allPlayers;
-				allPlayers = ((GameObject[])(GameObject.FindGameObjectsWithTag("Player")));
+				allPlayers = GameObject.FindGameObjectsWithTag("Player");
 				{
 					GameObject Player;
 					for(var Player__enumerator = Boo.Lang.Runtime.RuntimeServices.GetEnumerable(allPlayers).GetEnumerator(); Player__enumerator.MoveNext(); )

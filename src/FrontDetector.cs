@@ -61,13 +61,13 @@ public class FrontDetector : MonoBehaviour{
 		TrackCurvePZ = TrackC.TransformZ;
 		CurrentPosition = TrackC.StartPos;
 		
-		CurrentPosition-=(float)0.060;
-		CurrentPositionRear=CurrentPosition-(float)0.040;
+		CurrentPosition-=0.060f;
+		CurrentPositionRear=CurrentPosition-0.040f;
 		
 		RearDetector.position = new Vector3(TrackCurvePX.Evaluate(CurrentPositionRear), TrackCurvePY.Evaluate(CurrentPositionRear), TrackCurvePZ.Evaluate(CurrentPositionRear));
 		
-		TopSpeedMod=(GlobalVariables.JetType*(float)0.0002)+(GlobalVariables.CoolingType*(float)0.0001);
-		AccSpeedMod=(GlobalVariables.JetType*(float)0.00025)+(GlobalVariables.TailType*(float)0.0005);
+		TopSpeedMod=(GlobalVariables.JetType*0.0002f)+(GlobalVariables.CoolingType*0.0001f);
+		AccSpeedMod=(GlobalVariables.JetType*0.00025f)+(GlobalVariables.TailType*0.0005f);
 		
 		Trail_Up = new GameObject();
 		Trail_Down = new GameObject();
@@ -75,18 +75,18 @@ public class FrontDetector : MonoBehaviour{
 		Trail_Right = new GameObject();
 		
 		Trail_Up.transform.position=RearDetector.position;
-		Trail_Up.transform.position+=RearDetector.up*(float)3;
+		Trail_Up.transform.position+=RearDetector.up*3;
 		Trail_Down.transform.position=RearDetector.position;
-		Trail_Down.transform.position-=RearDetector.up*(float)3;
+		Trail_Down.transform.position-=RearDetector.up*3;
 		Trail_Left.transform.position=RearDetector.position;
-		Trail_Left.transform.position-=RearDetector.right*(float)3;
+		Trail_Left.transform.position-=RearDetector.right*3;
 		Trail_Right.transform.position=RearDetector.position;
-		Trail_Right.transform.position+=RearDetector.right*(float)3;
+		Trail_Right.transform.position+=RearDetector.right*3;
 		
-		Trail_Up.transform.localEulerAngles=new Vector3(Trail_Up.transform.localEulerAngles.x, Trail_Up.transform.localEulerAngles.y, Trail_Up.transform.localEulerAngles.z-(float)180);
+		Trail_Up.transform.localEulerAngles=new Vector3(Trail_Up.transform.localEulerAngles.x, Trail_Up.transform.localEulerAngles.y, Trail_Up.transform.localEulerAngles.z-180);
 		Trail_Down.transform.localEulerAngles=new Vector3(Trail_Down.transform.localEulerAngles.x, Trail_Down.transform.localEulerAngles.y, Trail_Down.transform.localEulerAngles.z);
-		Trail_Left.transform.localEulerAngles=new Vector3(Trail_Left.transform.localEulerAngles.x, Trail_Left.transform.localEulerAngles.y, Trail_Left.transform.localEulerAngles.z-(float)90);
-		Trail_Right.transform.localEulerAngles=new Vector3(Trail_Right.transform.localEulerAngles.x, Trail_Right.transform.localEulerAngles.y, Trail_Right.transform.localEulerAngles.z+(float)90);
+		Trail_Left.transform.localEulerAngles=new Vector3(Trail_Left.transform.localEulerAngles.x, Trail_Left.transform.localEulerAngles.y, Trail_Left.transform.localEulerAngles.z-90);
+		Trail_Right.transform.localEulerAngles=new Vector3(Trail_Right.transform.localEulerAngles.x, Trail_Right.transform.localEulerAngles.y, Trail_Right.transform.localEulerAngles.z+90);
 		
 		Trail_Up.transform.parent=RearDetector;
 		Trail_Down.transform.parent=RearDetector;
@@ -100,7 +100,7 @@ public class FrontDetector : MonoBehaviour{
 	}
 	
 	void FixedUpdate () {
-		CurrentPosition+=Speed*(float)0.0032*(4136/TrackC.TrackLenght);
+		CurrentPosition+=Speed*0.0032f*(4136/TrackC.TrackLenght);
 		
 		float[] distanceBuffer;
 		float distanceVert;
@@ -108,7 +108,7 @@ public class FrontDetector : MonoBehaviour{
 		
 		transform.position = new Vector3(TrackCurvePX.Evaluate(CurrentPosition), TrackCurvePY.Evaluate(CurrentPosition), TrackCurvePZ.Evaluate(CurrentPosition));
 		
-		CurrentPositionRear=CurrentPosition-(float)0.02;
+		CurrentPositionRear=CurrentPosition-0.02f;
 		
 		RearDetector.position = new Vector3(TrackCurvePX.Evaluate(CurrentPositionRear), TrackCurvePY.Evaluate(CurrentPositionRear), TrackCurvePZ.Evaluate(CurrentPositionRear));
 		
@@ -118,12 +118,12 @@ public class FrontDetector : MonoBehaviour{
 		if(GlobalVariables.PassShieldMode)
 		{
 			if(Speed<5)
-			Speed += (float)0.0065 + AccSpeedMod - Speed*(0.00185F-TopSpeedMod);
+			Speed += 0.0065f + AccSpeedMod - Speed*(0.00185F-TopSpeedMod);
 		}
 		else
 		{
 			if(Speed<5)
-			Speed += (float)0.0062 + AccSpeedMod - Speed*(0.0035F-TopSpeedMod);
+			Speed += 0.0062f + AccSpeedMod - Speed*(0.0035F-TopSpeedMod);
 		}
 		
 		distanceBuffer = new float[4];

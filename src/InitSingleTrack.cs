@@ -34,7 +34,7 @@ public class InitSingleTrack : MonoBehaviour
         Renderer renderer = default(Renderer);
         renderer = GameObject.Find("TrackState").GetComponent(typeof(Renderer)) as Renderer;
         renderer.enabled = true;
-        renderer.material.SetTextureOffset("_MainTex", new Vector2(0.5f, (float)0));
+        renderer.material.SetTextureOffset("_MainTex", new Vector2(0.5f, 0));
         renderer.material.color = Color.yellow;
     }
 
@@ -43,7 +43,7 @@ public class InitSingleTrack : MonoBehaviour
         Renderer renderer = default(Renderer);
         renderer = GameObject.Find("TrackState").GetComponent(typeof(Renderer)) as Renderer;
         renderer.enabled = true;
-        renderer.material.SetTextureOffset("_MainTex", new Vector2(0.5f, (float)0));
+        renderer.material.SetTextureOffset("_MainTex", new Vector2(0.5f, 0));
         renderer.material.color = Color.white;
     }
 
@@ -52,7 +52,7 @@ public class InitSingleTrack : MonoBehaviour
         Renderer renderer = default(Renderer);
         renderer = GameObject.Find("TrackState").GetComponent(typeof(Renderer)) as Renderer;
         renderer.enabled = true;
-        renderer.material.SetTextureOffset("_MainTex", new Vector2(0.5f, (float)0));
+        renderer.material.SetTextureOffset("_MainTex", new Vector2(0.5f, 0));
         renderer.material.color = new Color(0.239f, 0.149f, 0.058f, 1f);
     }
 

@@ -18,7 +18,7 @@ public class PhoneButtons : MonoBehaviour
 	
 	public virtual void Start ()
 	{
-		Buttons = GameObject.FindGameObjectsWithTag("Button") as GameObject[];
+		Buttons = GameObject.FindGameObjectsWithTag("Button");
 	}
 	
 	public virtual void Update ()
@@ -34,14 +34,14 @@ public class PhoneButtons : MonoBehaviour
 			GameObject b;
 			GameObject b_0;
 			int _it_1;
-			Buttons = GameObject.FindGameObjectsWithTag("Button") as GameObject[];
+			Buttons = GameObject.FindGameObjectsWithTag("Button");
 			ray = Camera.main.ScreenPointToRay(Input.touches[0].position);
 			if (Physics.Raycast(ray.origin, ray.direction * 10, out hit)) {
 				if (hit.transform.tag == "Button") {
 					int _it_0;
 					_it_0 = 0;
 					for (; _it_0 < Buttons.Length; _it_0++) {
-						b = ((GameObject)Buttons[_it_0]);
+						b = Buttons[_it_0];
 						if (b) {
 							b.SendMessage("TouchedButton", hit.transform.name, SendMessageOptions.DontRequireReceiver);
 						}
@@ -50,7 +50,7 @@ public class PhoneButtons : MonoBehaviour
 				} else {
 					_it_1 = 0;
 					for (; _it_1 < Buttons.Length; _it_1++) {
-						b_0 = ((GameObject)Buttons[_it_1]);
+						b_0 = Buttons[_it_1];
 						if (b_0) {
 							b_0.SendMessage("NotTouched", hit.transform.name, SendMessageOptions.DontRequireReceiver);
 						}
@@ -98,7 +98,7 @@ public class PhoneButtons : MonoBehaviour
 			GameObject b_0;
 			_it_4 = 0;
 			for (; _it_4 < Buttons.Length; _it_4++) {
-				b_0 = ((GameObject)Buttons[_it_4]);
+				b_0 = Buttons[_it_4];
 				if (b_0) {
 					b_0.SendMessage("LastTouched", LastTouchedObject, SendMessageOptions.DontRequireReceiver);
 				}

@@ -8,7 +8,7 @@ public class SetVisibility : MonoBehaviour
     public virtual void Start()
     {
         GlobalVariables GV = (GlobalVariables)GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
-        Camera.main.farClipPlane = (float)(150 + GV.Visibility * 30);
+        Camera.main.farClipPlane = 150 + GV.Visibility * 30;
         UnityEngine.Object.Destroy(this);
     }
 

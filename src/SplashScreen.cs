@@ -44,7 +44,7 @@ public class SplashScreen : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 256, (float)Screen.height * 0.5f - 286, 512, 512), SplashT, ScaleMode.StretchToFill, false);
+		GUI.DrawTexture(new Rect(Screen.width * 0.5f - 256, Screen.height * 0.5f - 286, 512, 512), SplashT, ScaleMode.StretchToFill, false);
 		GUI.color = new Color(1, 1, 1, Mathf.Clamp(1 - A, 0.15f, 1));
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), BlackT, ScaleMode.StretchToFill, false);
 	}

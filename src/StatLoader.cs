@@ -13,7 +13,7 @@ public class StatLoader : MonoBehaviour
 		yield return null;
 		yield return null;
 		yield return null;
-		if (!(bool)GameObject.Find("RaceStats"))
+		if (!GameObject.Find("RaceStats"))
 		{
 			yield break;
 		}

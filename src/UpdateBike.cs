@@ -149,7 +149,7 @@ public class UpdateBike : MonoBehaviour
 			{
 				if(m.name == "BikeComplete-Plast (Instance)")
 				{
-					m.color = new Color((float)this.GlobalVariables.ColorRed, (float)this.GlobalVariables.ColorGreen, (float)this.GlobalVariables.ColorBlue, 1f);
+					m.color = new Color(this.GlobalVariables.ColorRed, this.GlobalVariables.ColorGreen, this.GlobalVariables.ColorBlue, 1f);
 				}
 			}
 			y++;

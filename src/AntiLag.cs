@@ -37,29 +37,22 @@ public partial class AntiLag : MonoBehaviour
 		}
 		else
 		{
-			GameObject[] allPlayers;
-			allPlayers = GameObject.FindGameObjectsWithTag("Player");
+			GameObject[] allPlayers = GameObject.FindGameObjectsWithTag("Player");
+			foreach (GameObject Player in allPlayers)
 			{
-				GameObject Player;
-				for(var Player__enumerator = Boo.Lang.Runtime.RuntimeServices.GetEnumerable(allPlayers).GetEnumerator(); Player__enumerator.MoveNext(); )
+				NetworkView nw;
+				nw = ((NetworkView)(Player.GetComponent("NetworkView")));
+				if (!nw.isMine)
 				{
-					Player = ((GameObject)Player__enumerator.Current);
-					{
-						NetworkView nw;
-						nw = ((NetworkView)(Player.GetComponent("NetworkView")));
-						if (!nw.isMine)
-						{
-							NetPlayers[index] = Player;
-							NetPlayers[index].transform.renderer.enabled = false;
-							NetworkInits[index] = ((PlayerNetworkInit)(NetPlayers[index].GetComponent("PlayerNetworkInit")));
-							Distances[index] = NetworkInits[index].Dist;
-							Ghosts[index] = ((GameObject)(UnityEngine.Object.Instantiate(GhostModel, Player.transform.position, Player.transform.rotation)));
-							Ghosts[index].transform.Find("Bike").tag = "Untagged";
-							Ghosts[index].transform.parent = Player.transform.parent;
-							Ghosts[index].transform.localScale = Player.transform.localScale;
-							index += 1;
-						}
-					}
+					NetPlayers[index] = Player;
+					NetPlayers[index].transform.renderer.enabled = false;
+					NetworkInits[index] = ((PlayerNetworkInit)(NetPlayers[index].GetComponent("PlayerNetworkInit")));
+					Distances[index] = NetworkInits[index].Dist;
+					Ghosts[index] = ((GameObject)(UnityEngine.Object.Instantiate(GhostModel, Player.transform.position, Player.transform.rotation)));
+					Ghosts[index].transform.Find("Bike").tag = "Untagged";
+					Ghosts[index].transform.parent = Player.transform.parent;
+					Ghosts[index].transform.localScale = Player.transform.localScale;
+					index += 1;
 				}
 			}
 			index -= 1;

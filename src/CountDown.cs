@@ -48,17 +48,10 @@ public partial class CountDown : MonoBehaviour
 			if (ConnectedPlayers != PlayerNumber)
 			{
 				ConnectedPlayers = 0;
-				GameObject[] allPlayers;
-				allPlayers = GameObject.FindGameObjectsWithTag("Player");
+				GameObject[] allPlayers = GameObject.FindGameObjectsWithTag("Player");
+				foreach (GameObject Player in allPlayers)
 				{
-					GameObject Player;
-					for(var Player__enumerator = Boo.Lang.Runtime.RuntimeServices.GetEnumerable(allPlayers).GetEnumerator(); Player__enumerator.MoveNext(); )
-					{
-						Player = ((GameObject)Player__enumerator.Current);
-						{
-							ConnectedPlayers += 1;
-						}
-					}
+					ConnectedPlayers += 1;
 				}
 				StartTime = ((int)(Time.time));
 			}
@@ -68,7 +61,7 @@ public partial class CountDown : MonoBehaviour
 				{
 					Counter = ((int)(Time.time - StartTime));
 				}
-				TM.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(5 - Counter, "");
+				TM.text = (5 - Counter) + "";
 				if (Time.time - StartTime > 5)
 				{
 					TM.text = "GO";
@@ -77,9 +70,7 @@ public partial class CountDown : MonoBehaviour
 		}
 		else
 		{
-			int claseRojo;
-			claseRojo = ((int)(Time.time));
-			TM.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(5 - (claseRojo - StartTime), "");
+			TM.text = (5 - ((int)Time.time - StartTime)) + "";
 			if (Time.time - StartTime > 5)
 			{
 				TM.text = "GO";

@@ -45,9 +45,9 @@ public class Engine1 : MonoBehaviour
 			GlobalVariables.JetTypeUpgrade++;
 			GlobalVariables.Cost = 2500 + GlobalVariables.JetTypeUpgrade * 465;
 			TextMesh CreS = (TextMesh)GameObject.Find("Credits_Show").transform.GetComponent("TextMesh");
-			CreS.text = RuntimeServices.op_Addition(string.Empty, GlobalVariables.Credits);
+			CreS.text = string.Empty + GlobalVariables.Credits;
 		}
-		CS.text = RuntimeServices.op_Addition(string.Empty, GlobalVariables.Cost);
+		CS.text = string.Empty + GlobalVariables.Cost;
 		GameObject[] Parts = GameObject.FindGameObjectsWithTag("BikeParts");
 		int i = 0;
 		for (int j = Parts.Length; i < j; Parts[i].SendMessage("HideGlass", SendMessageOptions.DontRequireReceiver), i++)

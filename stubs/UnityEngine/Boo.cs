@@ -30,12 +30,8 @@ namespace Boo.Lang
 
 namespace Boo.Lang.Runtime
 {
-	public static class RuntimeServices
-	{
-		public static IEnumerable GetEnumerable(object enumerable) { return (IEnumerable)enumerable; }
-		public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
-		public static string op_Addition(object lhs, string rhs) { return lhs + rhs; }
-	}
+	/// No script calls it now; the converted scripts still import its namespace.
+	public static class RuntimeServices { }
 }
 
 namespace UnityScript.Lang

@@ -200,8 +200,7 @@ public class AIOponents : MonoBehaviour
 
                 if (FD)
                 {
-                    int i = 0;
-                    for (; i < 1000; i++)
+                    for (int i = 0; i < 1000; i++)
                     {
                         PlayerTopSpeed += 0.0062f + FD.AccSpeedMod - PlayerTopSpeed * (0.0035f - FD.TopSpeedMod);
                     }
@@ -224,14 +223,14 @@ public class AIOponents : MonoBehaviour
             if (AIPosition > FD.CurrentPosition) Speed -= 0.05f * Time.deltaTime;
         }
 
-        float frontX; Vector3 frontPosX; frontX = TrackCurvePX.Evaluate(AIPosition); frontPosX = transform.position; frontPosX.x = frontX; transform.position = frontPosX;
-        float frontY; Vector3 frontPosY; frontY = TrackCurvePY.Evaluate(AIPosition); frontPosY = transform.position; frontPosY.y = frontY; transform.position = frontPosY;
-        float frontZ; Vector3 frontPosZ; frontZ = TrackCurvePZ.Evaluate(AIPosition); frontPosZ = transform.position; frontPosZ.z = frontZ; transform.position = frontPosZ;
+        Vector3 frontPosX = transform.position; frontPosX.x = TrackCurvePX.Evaluate(AIPosition); transform.position = frontPosX;
+        Vector3 frontPosY = transform.position; frontPosY.y = TrackCurvePY.Evaluate(AIPosition); transform.position = frontPosY;
+        Vector3 frontPosZ = transform.position; frontPosZ.z = TrackCurvePZ.Evaluate(AIPosition); transform.position = frontPosZ;
 
 
-        float rearX; Vector3 rearPosX; rearX = TrackCurvePX.Evaluate(AIPosition - 0.02f); rearPosX = RearAI.transform.position; rearPosX.x = rearX; RearAI.transform.position = rearPosX;
-        float rearY; Vector3 rearPosY; rearY = TrackCurvePY.Evaluate(AIPosition - 0.02f); rearPosY = RearAI.transform.position; rearPosY.y = rearY; RearAI.transform.position = rearPosY;
-        float rearZ; Vector3 rearPosZ; rearZ = TrackCurvePZ.Evaluate(AIPosition - 0.02f); rearPosZ = RearAI.transform.position; rearPosZ.z = rearZ; RearAI.transform.position = rearPosZ;
+        Vector3 rearPosX = RearAI.transform.position; rearPosX.x = TrackCurvePX.Evaluate(AIPosition - 0.02f); RearAI.transform.position = rearPosX;
+        Vector3 rearPosY = RearAI.transform.position; rearPosY.y = TrackCurvePY.Evaluate(AIPosition - 0.02f); RearAI.transform.position = rearPosY;
+        Vector3 rearPosZ = RearAI.transform.position; rearPosZ.z = TrackCurvePZ.Evaluate(AIPosition - 0.02f); RearAI.transform.position = rearPosZ;
 
         RearAI.transform.LookAt(transform);
 
@@ -275,7 +274,7 @@ public class AIOponents : MonoBehaviour
             {
                 Trail_Obst.transform.position = GhostAI.transform.position;
                 Trail_Obst.transform.rotation = GhostAI.transform.rotation;
-                float obstRoll; Vector3 obstAngles; obstRoll = TrackC.CollisionMemory[ObstacleNumber].y; obstAngles = Trail_Obst.transform.localEulerAngles; obstAngles.z = obstRoll; Trail_Obst.transform.localEulerAngles = obstAngles;
+                Vector3 obstAngles = Trail_Obst.transform.localEulerAngles; obstAngles.z = TrackC.CollisionMemory[ObstacleNumber].y; Trail_Obst.transform.localEulerAngles = obstAngles;
 
                 float spread = 1 - Mathf.Clamp(TrackC.CollisionMemory[ObstacleNumber].x - AIPositionLap, 0, 0.1f) * 10;
 

@@ -68,25 +68,18 @@ public partial class AntiLag : MonoBehaviour
 					Distances[i] += ((NetworkInits[i].Speed) * 0.0032f) * (4136 / TrackC.TrackLenght);
 					Distances[i] = Mathf.Lerp(Distances[i], NetworkInits[i].Dist, Mathf.Abs(Distances[i] - NetworkInits[i].Dist) * 0.2F);
 					Debug.Log(Mathf.Abs(Distances[i] - NetworkInits[i].Dist));
-					float elMasCercano;
-					float y = TrackCurvePX.Evaluate(Distances[i]);
 					Vector3 v = Ghosts[i].transform.position;
-					float value = v.x = y;
-					Vector3 e;
-					Ghosts[i].transform.position = e = v;
-					float _y = TrackCurvePY.Evaluate(Distances[i]);
-					Vector3 _v = Ghosts[i].transform.position;
-					float _value = _v.y = _y;
-					Vector3 _e;
-					Ghosts[i].transform.position = _e = _v;
-					float __y = TrackCurvePZ.Evaluate(Distances[i]);
-					Vector3 __v = Ghosts[i].transform.position;
-					float __value = __v.z = __y;
-					Vector3 __e;
-					Ghosts[i].transform.position = __e = __v;
-					elMasCercano = Mathf.DeltaAngle(Ghosts[i].transform.localEulerAngles.z, NetPlayers[i].transform.localEulerAngles.z) * 0.05F;
-					elMasCercano = Mathf.Clamp(elMasCercano, 0, 0.5F);
-					Ghosts[i].transform.rotation = Quaternion.Lerp(Ghosts[i].transform.rotation, NetPlayers[i].transform.rotation, 0.25F + elMasCercano);
+					v.x = TrackCurvePX.Evaluate(Distances[i]);
+					Ghosts[i].transform.position = v;
+					v = Ghosts[i].transform.position;
+					v.y = TrackCurvePY.Evaluate(Distances[i]);
+					Ghosts[i].transform.position = v;
+					v = Ghosts[i].transform.position;
+					v.z = TrackCurvePZ.Evaluate(Distances[i]);
+					Ghosts[i].transform.position = v;
+					float rollCatchUp = Mathf.DeltaAngle(Ghosts[i].transform.localEulerAngles.z, NetPlayers[i].transform.localEulerAngles.z) * 0.05F;
+					rollCatchUp = Mathf.Clamp(rollCatchUp, 0, 0.5F);
+					Ghosts[i].transform.rotation = Quaternion.Lerp(Ghosts[i].transform.rotation, NetPlayers[i].transform.rotation, 0.25F + rollCatchUp);
 					Debug.Log(Mathf.DeltaAngle(Ghosts[i].transform.localEulerAngles.z, NetPlayers[i].transform.localEulerAngles.z));
 					if (!(this.GlobalVariables.Outside))
 					{

@@ -58,9 +58,8 @@ public class CurveHolder : MonoBehaviour
 	    }
 		ObstacleMat = GameObject.Find("ObstMatHelper").renderer.sharedMaterial;
 		ObstacleMat.color = Color.red;
-		float a;
 		Color b = ObstacleMat.color;
-		b.a = a = 0.5f;
+		b.a = 0.5f;
 		ObstacleMat.color = b;
 		PUpDist = (int)(PUpDist + Random.value * 20);
 		animation.Play(CurveName);

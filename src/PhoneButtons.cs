@@ -31,62 +31,44 @@ public class PhoneButtons : MonoBehaviour
 			FingerMark5.transform.localScale = new Vector3(0, 0, 0);
 		}
 		if (Input.touchCount > 0) {
-			GameObject b;
-			GameObject b_0;
-			int _it_1;
 			Buttons = GameObject.FindGameObjectsWithTag("Button");
 			ray = Camera.main.ScreenPointToRay(Input.touches[0].position);
 			if (Physics.Raycast(ray.origin, ray.direction * 10, out hit)) {
 				if (hit.transform.tag == "Button") {
-					int _it_0;
-					_it_0 = 0;
-					for (; _it_0 < Buttons.Length; _it_0++) {
-						b = Buttons[_it_0];
+					foreach (GameObject b in Buttons) {
 						if (b) {
 							b.SendMessage("TouchedButton", hit.transform.name, SendMessageOptions.DontRequireReceiver);
 						}
 					}
 					LastTouchedObject = hit.transform.name;
 				} else {
-					_it_1 = 0;
-					for (; _it_1 < Buttons.Length; _it_1++) {
-						b_0 = Buttons[_it_1];
-						if (b_0) {
-							b_0.SendMessage("NotTouched", hit.transform.name, SendMessageOptions.DontRequireReceiver);
+					foreach (GameObject b in Buttons) {
+						if (b) {
+							b.SendMessage("NotTouched", hit.transform.name, SendMessageOptions.DontRequireReceiver);
 						}
 					}
 					LastTouchedObject = hit.transform.name;
 					if (FingerMark1) {
-						Vector3 newPosition;
-						Vector3 newPosition_0;
-						Vector3 newPosition_1;
-						Vector3 newPosition_2;
-						Vector3 newPosition_3;
-						newPosition = Camera.main.ScreenToWorldPoint(new Vector3(Input.touches[0].position.x, Input.touches[0].position.y, 2));
-						FingerMark1.transform.position = newPosition;
+						FingerMark1.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.touches[0].position.x, Input.touches[0].position.y, 2));
 						FingerMark1.transform.localScale = new Vector3(2, 2, 2);
 						FingerMark1.transform.Rotate(Vector3.forward * Time.deltaTime * 45);
 						if (Input.touchCount > 1) {
-							newPosition_0 = Camera.main.ScreenToWorldPoint(new Vector3(Input.touches[1].position.x, Input.touches[1].position.y, 2));
-							FingerMark2.transform.position = newPosition_0;
+							FingerMark2.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.touches[1].position.x, Input.touches[1].position.y, 2));
 							FingerMark2.transform.localScale = new Vector3(2, 2, 2);
 							FingerMark2.transform.Rotate(Vector3.forward * Time.deltaTime * 45);
 						}
 						if (Input.touchCount > 2) {
-							newPosition_1 = Camera.main.ScreenToWorldPoint(new Vector3(Input.touches[2].position.x, Input.touches[2].position.y, 2));
-							FingerMark3.transform.position = newPosition_1;
+							FingerMark3.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.touches[2].position.x, Input.touches[2].position.y, 2));
 							FingerMark3.transform.localScale = new Vector3(2, 2, 2);
 							FingerMark3.transform.Rotate(Vector3.forward * Time.deltaTime * 45);
 						}
 						if (Input.touchCount > 3) {
-							newPosition_2 = Camera.main.ScreenToWorldPoint(new Vector3(Input.touches[3].position.x, Input.touches[3].position.y, 2));
-							FingerMark4.transform.position = newPosition_2;
+							FingerMark4.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.touches[3].position.x, Input.touches[3].position.y, 2));
 							FingerMark4.transform.localScale = new Vector3(2, 2, 2);
 							FingerMark4.transform.Rotate(Vector3.forward * Time.deltaTime * 45);
 						}
 						if (Input.touchCount > 4) {
-							newPosition_3 = Camera.main.ScreenToWorldPoint(new Vector3(Input.touches[4].position.x, Input.touches[4].position.y, 2));
-							FingerMark5.transform.position = newPosition_3;
+							FingerMark5.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.touches[4].position.x, Input.touches[4].position.y, 2));
 							FingerMark5.transform.localScale = new Vector3(2, 2, 2);
 							FingerMark5.transform.Rotate(Vector3.forward * Time.deltaTime * 45);
 						}
@@ -94,13 +76,9 @@ public class PhoneButtons : MonoBehaviour
 				}
 			}
 		} else {
-			int _it_4;
-			GameObject b_0;
-			_it_4 = 0;
-			for (; _it_4 < Buttons.Length; _it_4++) {
-				b_0 = Buttons[_it_4];
-				if (b_0) {
-					b_0.SendMessage("LastTouched", LastTouchedObject, SendMessageOptions.DontRequireReceiver);
+			foreach (GameObject b in Buttons) {
+				if (b) {
+					b.SendMessage("LastTouched", LastTouchedObject, SendMessageOptions.DontRequireReceiver);
 				}
 			}
 		}

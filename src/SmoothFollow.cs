@@ -25,8 +25,8 @@ public class SmoothFollow : MonoBehaviour
         transform.position = target.position;
         transform.position = transform.position - currentRotation * Vector3.forward * distance;
 
-        float newHeight; Vector3 newPosition; newHeight = currentHeight; newPosition = transform.position; newPosition.y = newHeight; transform.position = newPosition;
+        Vector3 newPosition = transform.position; newPosition.y = currentHeight; transform.position = newPosition;
         transform.LookAt(target);
-        float newRoll; Vector3 newAngles; newRoll = target.eulerAngles.z; newAngles = transform.eulerAngles; newAngles.z = newRoll; transform.eulerAngles = newAngles;
+        Vector3 newAngles = transform.eulerAngles; newAngles.z = target.eulerAngles.z; transform.eulerAngles = newAngles;
     }
 }

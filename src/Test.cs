@@ -16,7 +16,7 @@ public class Test : MonoBehaviour
         diff = 0 - transform.position.x;
         Debug.Log(diff);
         Speed += diff * 0.1f;
-        float newX; Vector3 newPosition; newX = transform.position.x + Speed; newPosition = transform.position; newPosition.x = newX; transform.position = newPosition;
+        Vector3 newPosition = transform.position; newPosition.x = transform.position.x + Speed; transform.position = newPosition;
         Speed *= 0.2f;
         InputValue = 0;
     }

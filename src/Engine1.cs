@@ -49,10 +49,10 @@ public class Engine1 : MonoBehaviour
 		}
 		CS.text = string.Empty + GlobalVariables.Cost;
 		GameObject[] Parts = GameObject.FindGameObjectsWithTag("BikeParts");
-		int i = 0;
-		for (int j = Parts.Length; i < j; Parts[i].SendMessage("HideGlass", SendMessageOptions.DontRequireReceiver), i++)
+		for (int i = 0; i < Parts.Length; i++)
 		{
 			Parts[i].SendMessage("ShowEngine", SendMessageOptions.DontRequireReceiver);
+			Parts[i].SendMessage("HideGlass", SendMessageOptions.DontRequireReceiver);
 		}
 		while (GlobalVariables.JetTypeUpgrade != GlobalVariables.JetType)
 		{

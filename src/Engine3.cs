@@ -29,8 +29,7 @@ public class Engine3 : MonoBehaviour
 		Focus.transform.Rotate(Vector3.up * 90, Space.Self);
 		Focus.transform.parent = transform.parent;
 		GameObject[] Parts = GameObject.FindGameObjectsWithTag("BikeParts");
-		int i = 0;
-		for (int j = Parts.Length; i < j; ++i)
+		for (int i = 0; i < Parts.Length; i++)
 		{
 			Parts[i].SendMessage("ShowEngine", SendMessageOptions.DontRequireReceiver);
 			Parts[i].SendMessage("HideGlass", SendMessageOptions.DontRequireReceiver);

@@ -38,14 +38,10 @@ public virtual IEnumerator Start()
         }
         CS.text = (string.Empty + GlobalVariables.Cost);
         var Parts = GameObject.FindGameObjectsWithTag("BikeParts");
+        for (var x = 0; x < Parts.Length; x++)
         {
-            var partList = Parts;
-            var partCount = partList.Length;
-            for (var x = 0; (x < partCount); x++)
-            {
-                partList[x].SendMessage("HideGlass", SendMessageOptions.DontRequireReceiver);
-                partList[x].SendMessage("HideEngine", SendMessageOptions.DontRequireReceiver);
-            }
+            Parts[x].SendMessage("HideGlass", SendMessageOptions.DontRequireReceiver);
+            Parts[x].SendMessage("HideEngine", SendMessageOptions.DontRequireReceiver);
         }
         while ((GlobalVariables.NebTypeUpgrade != GlobalVariables.NebType))
         {

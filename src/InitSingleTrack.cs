@@ -31,8 +31,7 @@ public class InitSingleTrack : MonoBehaviour
 
     public virtual void SetGold()
     {
-        Renderer renderer = default(Renderer);
-        renderer = GameObject.Find("TrackState").GetComponent(typeof(Renderer)) as Renderer;
+        Renderer renderer = GameObject.Find("TrackState").GetComponent(typeof(Renderer)) as Renderer;
         renderer.enabled = true;
         renderer.material.SetTextureOffset("_MainTex", new Vector2(0.5f, 0));
         renderer.material.color = Color.yellow;
@@ -40,8 +39,7 @@ public class InitSingleTrack : MonoBehaviour
 
     public virtual void SetSilver()
     {
-        Renderer renderer = default(Renderer);
-        renderer = GameObject.Find("TrackState").GetComponent(typeof(Renderer)) as Renderer;
+        Renderer renderer = GameObject.Find("TrackState").GetComponent(typeof(Renderer)) as Renderer;
         renderer.enabled = true;
         renderer.material.SetTextureOffset("_MainTex", new Vector2(0.5f, 0));
         renderer.material.color = Color.white;
@@ -49,8 +47,7 @@ public class InitSingleTrack : MonoBehaviour
 
     public virtual void SetBronze()
     {
-        Renderer renderer = default(Renderer);
-        renderer = GameObject.Find("TrackState").GetComponent(typeof(Renderer)) as Renderer;
+        Renderer renderer = GameObject.Find("TrackState").GetComponent(typeof(Renderer)) as Renderer;
         renderer.enabled = true;
         renderer.material.SetTextureOffset("_MainTex", new Vector2(0.5f, 0));
         renderer.material.color = new Color(0.239f, 0.149f, 0.058f, 1f);
@@ -58,20 +55,17 @@ public class InitSingleTrack : MonoBehaviour
 
     public virtual void SwitchTracks()
     {
-        GameObject[] splittracks = default(GameObject[]);
-        Vector3 v = default(Vector3);
-
         //------------------------------------
         //1)Find list of tracks for a split screen mode->
         //2)Switch tracks to activate
         //------------------------------------
-        splittracks = GameObject.FindGameObjectsWithTag("SPTracks");
+        GameObject[] splittracks = GameObject.FindGameObjectsWithTag("SPTracks");
         foreach (GameObject go in splittracks)
         {
             go.transform.position += new Vector3(2000, 0, 0);
         }
 
-        v = new Vector3(0.8530294f, 0.04510784f, 1.740983f);
+        Vector3 v = new Vector3(0.8530294f, 0.04510784f, 1.740983f);
         //City
         if (GV.SelectedTrack == 1)
         {

@@ -15,9 +15,8 @@ public virtual void Start() {
 	this.MainCamera.LookAtObj	= GameObject.Find("ViewPoint_Settings").transform;
 
 	MM				=	GameObject.Find("MainMenu");													// Moving Main Menu out of sight
-	var tempz		=	MM.transform.localPosition.z - 20;
 	var temppos		=	MM.transform.localPosition;
-	temppos.z		=	tempz;
+	temppos.z		-=	20;
 	MM.transform.localPosition = temppos;
 
 }

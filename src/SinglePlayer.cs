@@ -15,16 +15,14 @@ public virtual void Start() {
 	this.MainCamera.LookAtObj	= GameObject.Find("ViewPoint_SinglePlayer").transform;
 
 	MM				=	GameObject.Find("MainMenu");													// Moving Main Menu out of sight
-	var tempz		=	MM.transform.localPosition.z - 20;
 	var temppos		=	MM.transform.localPosition;
-	temppos.z		=	tempz;
+	temppos.z		-=	20;
 	MM.transform.localPosition = temppos;
 
 	MM				=	GameObject.Find("GameType");
 	if(MM)	{																							// Moving Game Type out of sight
-			tempz	=	MM.transform.localPosition.z - 20;
 			temppos	=	MM.transform.localPosition;
-			temppos.z	=	tempz;
+			temppos.z	-=	20;
 			MM.transform.localPosition = temppos;
 		}
 	Debug.Log(gameObject.name);

@@ -16,8 +16,7 @@ public class SplashScreen : MonoBehaviour
 
 	public virtual void Start()
 	{
-		int num = 0;
-		Screen.sleepTimeout = num;
+		Screen.sleepTimeout = 0;
 		SplashT = (Texture)Resources.Load("Unchained");
 		BlackT = (Texture)Resources.Load("Black");
 	}

@@ -103,8 +103,7 @@ public class Statistics : MonoBehaviour
 			{
 				if (!GameObject.Find("RaceResult"))
 				{
-					GameObject RaceResult = null;
-					RaceResult = Instantiate(Resources.Load("RaceResults"))
+					GameObject RaceResult = Instantiate(Resources.Load("RaceResults"))
 						as GameObject;
 					RaceResult.transform.parent = Camera.main.transform;
 					RaceResult.transform.localPosition = new Vector3(0, 0, 0);
@@ -140,9 +139,7 @@ public class Statistics : MonoBehaviour
 		var PowerUpsObj = (TextMesh) GameObject.Find("PowerUps").GetComponent(typeof(TextMesh));
 		PowerUpsObj.text = " PowerUps:  " + PlayerBike.PowerUps;
 		var CreditsTotal = (TextMesh) GameObject.Find("CreditsTotal").GetComponent(typeof(TextMesh));
-		int CreditsAdded;
-		CreditsAdded = 0;
-		CreditsAdded = PlayerBike.PowerUps*100 - PlayerBike.CollisionCount*20 + (4 - Mathf.Clamp(PlayerPOS, 1, 3))*500;
+		int CreditsAdded = PlayerBike.PowerUps*100 - PlayerBike.CollisionCount*20 + (4 - Mathf.Clamp(PlayerPOS, 1, 3))*500;
 		if (PlayerBike.CollisionCount == 0)
 			CreditsAdded += 200;
 		if (GlobalVariables.RaceType != "Generate")

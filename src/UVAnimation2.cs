@@ -8,8 +8,7 @@ public class UVAnimation2 : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        Material[] MS = null;
-        MS = renderer.materials;
+        Material[] MS = renderer.materials;
         foreach (Material M in MS)
         {
             M.SetTextureOffset("_MainTex", offset * Time.time);

@@ -9,8 +9,7 @@ public class UVAnimationDetailMap : MonoBehaviour
 
     public virtual void Update()
     {
-        Material[] MS = null;
-        MS = renderer.materials;
+        Material[] MS = renderer.materials;
         Coffset += offset * Time.deltaTime;
         foreach (Material M in MS)
             M.SetTextureOffset("_DTTex", Coffset);

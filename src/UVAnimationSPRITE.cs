@@ -19,7 +19,6 @@ public class UVAnimationSPRITE : MonoBehaviour
         if (Time.time > LastTime)
         {
             CurrentOffset += offset;
-            MS = null;
             MS = renderer.materials;
             foreach (Material M in MS)
                 M.SetTextureOffset("_MainTex", CurrentOffset);

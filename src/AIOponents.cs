@@ -192,8 +192,8 @@ public class AIOponents : MonoBehaviour
 
             if (!FD)
             {
-                var e = (ParticleEmitter)GhostAI.transform.Find("Bike/SmokeTrail").GetComponent("EllipsoidParticleEmitter");
-                e.emit = true;
+                var smokeTrail = (ParticleEmitter)GhostAI.transform.Find("Bike/SmokeTrail").GetComponent("EllipsoidParticleEmitter");
+                smokeTrail.emit = true;
 
                 FD = GameObject.Find("FrontDetector").GetComponent("FrontDetector") as FrontDetector;
                 PBike = GameObject.Find("Bike1").GetComponent("PlayerBike") as PlayerBike;

@@ -8,7 +8,7 @@ public partial class BikeShake : MonoBehaviour
 		float t = Time.time * 0.01745329F;
 		transform.position = transform.position + Strong * transform.right * Mathf.Cos(t * 60) * 0.05F;
 		transform.position = transform.position + Strong * transform.up * Mathf.Sin(t * 120) * 0.025F;
-		float cosAbs = Mathf.Cos(t * 60 + 90);
-		transform.Rotate(transform.up * cosAbs * 0.15F + transform.right * cosAbs * 0.15F);
+		float wobble = Mathf.Cos(t * 60 + 90);
+		transform.Rotate(transform.up * wobble * 0.15F + transform.right * wobble * 0.15F);
 	}
 }

@@ -21,12 +21,10 @@ public partial class ChangeCam : MonoBehaviour
 			}
 			if (GV.CamType == 1 && !(ActiveB))
 			{
-				Camera Camara;
-				Camara = ((Camera)(GameObject.Find("CameraInt").GetComponent("Camera")));
-				Camara.enabled = false;
-				Camera CamaraF;
-				CamaraF = ((Camera)(GameObject.Find("CameraFront").GetComponent("Camera")));
-				CamaraF.enabled = false;
+				Camera CameraInt = (Camera)GameObject.Find("CameraInt").GetComponent("Camera");
+				CameraInt.enabled = false;
+				Camera CameraFront = (Camera)GameObject.Find("CameraFront").GetComponent("Camera");
+				CameraFront.enabled = false;
 				GV.CamType += 1;
 				ActiveB = true;
 				MeshRenderer rend;
@@ -35,12 +33,10 @@ public partial class ChangeCam : MonoBehaviour
 			}
 			if (GV.CamType == 2 && !(ActiveB))
 			{
-				Camera Camara;
-				Camara = ((Camera)(GameObject.Find("CameraInt").GetComponent("Camera")));
-				Camara.enabled = true;
-				Camera CamaraF;
-				CamaraF = ((Camera)(GameObject.Find("CameraFront").GetComponent("Camera")));
-				CamaraF.enabled = false;
+				Camera CameraInt = (Camera)GameObject.Find("CameraInt").GetComponent("Camera");
+				CameraInt.enabled = true;
+				Camera CameraFront = (Camera)GameObject.Find("CameraFront").GetComponent("Camera");
+				CameraFront.enabled = false;
 				GV.CamType += 1;
 				ActiveB = true;
 				MeshRenderer rend;
@@ -49,12 +45,10 @@ public partial class ChangeCam : MonoBehaviour
 			}
 			if (GV.CamType == 3 && !(ActiveB))
 			{
-				Camera Camara;
-				Camara = ((Camera)(GameObject.Find("CameraInt").GetComponent("Camera")));
-				Camara.enabled = false;
-				Camera CamaraF;
-				CamaraF = ((Camera)(GameObject.Find("CameraFront").GetComponent("Camera")));
-				CamaraF.enabled = true;
+				Camera CameraInt = (Camera)GameObject.Find("CameraInt").GetComponent("Camera");
+				CameraInt.enabled = false;
+				Camera CameraFront = (Camera)GameObject.Find("CameraFront").GetComponent("Camera");
+				CameraFront.enabled = true;
 				GV.CamType += 1;
 				ActiveB = true;
 			}

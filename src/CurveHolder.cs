@@ -90,42 +90,42 @@ public class CurveHolder : MonoBehaviour
 		  pLength = -12;
 		}
 		RaycastHit a = new RaycastHit();
-		Boo.Lang.List<int> MiecDetect = new Boo.Lang.List<int>();
-		MiecDetect.Add(1);
-		MiecDetect.Add(1);
-		MiecDetect.Add(1);
-		MiecDetect.Add(1);
-		MiecDetect.Add(1);
-		MiecDetect.Add(1);
-		MiecDetect.Add(1);
-		MiecDetect.Add(1);
+		Boo.Lang.List<int> OpenSides = new Boo.Lang.List<int>();
+		OpenSides.Add(1);
+		OpenSides.Add(1);
+		OpenSides.Add(1);
+		OpenSides.Add(1);
+		OpenSides.Add(1);
+		OpenSides.Add(1);
+		OpenSides.Add(1);
+		OpenSides.Add(1);
 		int layerMask;
 		layerMask = ~(1 << 11);
 		if(Physics.Linecast (transform.position + transform.up * pLength,CollUp,out a,layerMask))
 		{
 		    cnumber = cnumberLast + 1;
-			MiecDetect[0] = 0;
+			OpenSides[0] = 0;
 		}else{
 		    Debug.DrawLine(transform.position + transform.up * pLength,CollUp,Color.blue);   
 		}
 		if(Physics.Linecast (transform.position - transform.up * pLength,CollDown,out a,layerMask))
 		{
 		    cnumber = cnumberLast + 1;
-			MiecDetect[1] = 0;
+			OpenSides[1] = 0;
 		}else{
 		    Debug.DrawLine(transform.position - transform.up * pLength,CollDown,Color.blue);   
 		}
 		if(Physics.Linecast (transform.position + transform.right * pLength,CollRight,out a,layerMask))
 		{
 		    cnumber = cnumberLast + 1;
-			MiecDetect[2] = 0;
+			OpenSides[2] = 0;
 		}else{
 		    Debug.DrawLine(transform.position + transform.right * pLength,CollRight,Color.blue);   
 		}
 		if(Physics.Linecast (transform.position - transform.right * pLength,CollLeft,out a,layerMask))
 		{
 		    cnumber = cnumberLast + 1;
-			MiecDetect[3] = 0;
+			OpenSides[3] = 0;
 		}else{
 		    Debug.DrawLine(transform.position - transform.right * pLength,CollLeft,Color.blue);   
 		}
@@ -133,45 +133,45 @@ public class CurveHolder : MonoBehaviour
 		if(Physics.Linecast (transform.position + transform.up * pLength + transform.right * pLength,CollUpRight,out a,layerMask))
 		{
 		    cnumber = cnumberLast + 1;
-			MiecDetect[4] = 0;
+			OpenSides[4] = 0;
 		}else{
 		    Debug.DrawLine(transform.position + transform.up * pLength + transform.right * pLength,CollUpRight,Color.yellow);   
 		}
 		if(Physics.Linecast (transform.position + transform.up * pLength - transform.right * pLength,CollUpLeft,out a,layerMask))
 		{
 		    cnumber = cnumberLast + 1;
-			MiecDetect[5] = 0;
+			OpenSides[5] = 0;
 		}else{
 		    Debug.DrawLine(transform.position + transform.up * pLength - transform.right * pLength,CollUpLeft,Color.red);   
 		}
 		if(Physics.Linecast (transform.position - transform.up * pLength + transform.right * pLength,CollDownRight,out a,layerMask))
 		{
 		    cnumber = cnumberLast + 1;
-			MiecDetect[6] = 0;
+			OpenSides[6] = 0;
 		}else{
 		    Debug.DrawLine(transform.position - transform.up * pLength + transform.right * pLength,CollDownRight,Color.black);   
 		}
 		if(Physics.Linecast (transform.position - transform.up * pLength - transform.right * pLength,CollDownLeft,out a,layerMask))
 		{
 		    cnumber = cnumberLast + 1;
-			MiecDetect[7] = 0;
+			OpenSides[7] = 0;
 		}else{
 		    Debug.DrawLine(transform.position - transform.up * pLength - transform.right * pLength,CollDownLeft,Color.blue);   
 		}
 		
-		int x = 0;
+		int PassAngle = 0;
 		
-		if(MiecDetect[0] != 0){ x = 180;}
-		if(MiecDetect[1] != 0){ x = 0;}
-		if(MiecDetect[2] != 0){ x = 270;}
-		if(MiecDetect[3] != 0){ x = 90;}
-		if(MiecDetect[4] != 0){ x = 225;}
-		if(MiecDetect[5] != 0){ x = 135;}
-		if(MiecDetect[6] != 0){ x = -45;}
-		if(MiecDetect[7] != 0){ x = 45;}
+		if(OpenSides[0] != 0){ PassAngle = 180;}
+		if(OpenSides[1] != 0){ PassAngle = 0;}
+		if(OpenSides[2] != 0){ PassAngle = 270;}
+		if(OpenSides[3] != 0){ PassAngle = 90;}
+		if(OpenSides[4] != 0){ PassAngle = 225;}
+		if(OpenSides[5] != 0){ PassAngle = 135;}
+		if(OpenSides[6] != 0){ PassAngle = -45;}
+		if(OpenSides[7] != 0){ PassAngle = 45;}
 		if(cnumberLast != cnumber)
 		{
-		    CollisionMemory[cnumber] = new Vector2(CurveTime,x);
+		    CollisionMemory[cnumber] = new Vector2(CurveTime,PassAngle);
 		}
 		
 		cnumberLast = cnumber;
@@ -419,47 +419,47 @@ public class CurveHolder : MonoBehaviour
 				Debug.Log(RNDSelect);
 				if (RNDSelect == 0){
 					if(!GlobalVariables.Outside){
-						GameObject PUp_Speed = Instantiate(Resources.Load("Obst_HR")) as GameObject;
-						PUp_Speed.transform.position = transform.position;
-						PUp_Speed.transform.rotation = Navigator.transform.rotation;
-						PUp_Speed.transform.localEulerAngles = new Vector3(PUp_Speed.transform.localEulerAngles.x,PUp_Speed.transform.localEulerAngles.y,Random.value * 360);
+						GameObject Obstacle = Instantiate(Resources.Load("Obst_HR")) as GameObject;
+						Obstacle.transform.position = transform.position;
+						Obstacle.transform.rotation = Navigator.transform.rotation;
+						Obstacle.transform.localEulerAngles = new Vector3(Obstacle.transform.localEulerAngles.x,Obstacle.transform.localEulerAngles.y,Random.value * 360);
 					}else{
-						GameObject PUp_Speed = Instantiate(Resources.Load("Obst_Out1")) as GameObject;
-						PUp_Speed.transform.position = transform.position;
-						PUp_Speed.transform.rotation = Navigator.transform.rotation;
-						PUp_Speed.transform.localEulerAngles = new Vector3(PUp_Speed.transform.localEulerAngles.x,PUp_Speed.transform.localEulerAngles.y,Random.value * 360);
-						PUp_Speed.transform.Rotate(Vector3.right * 90,Space.Self);
+						GameObject Obstacle = Instantiate(Resources.Load("Obst_Out1")) as GameObject;
+						Obstacle.transform.position = transform.position;
+						Obstacle.transform.rotation = Navigator.transform.rotation;
+						Obstacle.transform.localEulerAngles = new Vector3(Obstacle.transform.localEulerAngles.x,Obstacle.transform.localEulerAngles.y,Random.value * 360);
+						Obstacle.transform.Rotate(Vector3.right * 90,Space.Self);
 					}
 				}
 				if (RNDSelect == 1){
 				    if(!GlobalVariables.Outside){
-						GameObject PUp_Speed = Instantiate(Resources.Load("Obst_HR")) as GameObject;
-						PUp_Speed.transform.position = transform.position;
-						PUp_Speed.transform.rotation = Navigator.transform.rotation;
-						PUp_Speed.transform.localEulerAngles = new Vector3(PUp_Speed.transform.localEulerAngles.x,PUp_Speed.transform.localEulerAngles.y,Random.value * 360);
-						PUp_Speed.transform.Rotate(Vector3.right * 90,Space.Self);
-						PUp_Speed.transform.position = PUp_Speed.transform.position + PUp_Speed.transform.right * 6;
+						GameObject Obstacle = Instantiate(Resources.Load("Obst_HR")) as GameObject;
+						Obstacle.transform.position = transform.position;
+						Obstacle.transform.rotation = Navigator.transform.rotation;
+						Obstacle.transform.localEulerAngles = new Vector3(Obstacle.transform.localEulerAngles.x,Obstacle.transform.localEulerAngles.y,Random.value * 360);
+						Obstacle.transform.Rotate(Vector3.right * 90,Space.Self);
+						Obstacle.transform.position = Obstacle.transform.position + Obstacle.transform.right * 6;
 				    }else{
-						GameObject PUp_Speed = Instantiate(Resources.Load("Obst_Out2")) as GameObject;
-						PUp_Speed.transform.position = transform.position;
-						PUp_Speed.transform.rotation = Navigator.transform.rotation;
-						PUp_Speed.transform.localEulerAngles = new Vector3(PUp_Speed.transform.localEulerAngles.x,PUp_Speed.transform.localEulerAngles.y,Random.value * 360);
-						PUp_Speed.transform.Rotate(Vector3.right * 90,Space.Self);
+						GameObject Obstacle = Instantiate(Resources.Load("Obst_Out2")) as GameObject;
+						Obstacle.transform.position = transform.position;
+						Obstacle.transform.rotation = Navigator.transform.rotation;
+						Obstacle.transform.localEulerAngles = new Vector3(Obstacle.transform.localEulerAngles.x,Obstacle.transform.localEulerAngles.y,Random.value * 360);
+						Obstacle.transform.Rotate(Vector3.right * 90,Space.Self);
 				    }
 				}
 				if (RNDSelect == 2){
 					if(!GlobalVariables.Outside){
-						GameObject PUp_Speed = Instantiate(Resources.Load("Obst_Cross")) as GameObject;
-						PUp_Speed.transform.position = transform.position;
-						PUp_Speed.transform.rotation = Navigator.transform.rotation;
-						PUp_Speed.transform.localEulerAngles = new Vector3(PUp_Speed.transform.localEulerAngles.x,PUp_Speed.transform.localEulerAngles.y,Random.value * 360);
-						PUp_Speed.transform.Rotate(Vector3.right * 90,Space.Self);
+						GameObject Obstacle = Instantiate(Resources.Load("Obst_Cross")) as GameObject;
+						Obstacle.transform.position = transform.position;
+						Obstacle.transform.rotation = Navigator.transform.rotation;
+						Obstacle.transform.localEulerAngles = new Vector3(Obstacle.transform.localEulerAngles.x,Obstacle.transform.localEulerAngles.y,Random.value * 360);
+						Obstacle.transform.Rotate(Vector3.right * 90,Space.Self);
 				    }else{
-						GameObject PUp_Speed = Instantiate(Resources.Load("Obst_Out3")) as GameObject;
-						PUp_Speed.transform.position = transform.position;
-						PUp_Speed.transform.rotation = Navigator.transform.rotation;
-						PUp_Speed.transform.localEulerAngles = new Vector3(PUp_Speed.transform.localEulerAngles.x,PUp_Speed.transform.localEulerAngles.y,Random.value * 360);
-						PUp_Speed.transform.Rotate(Vector3.right * 90,Space.Self);
+						GameObject Obstacle = Instantiate(Resources.Load("Obst_Out3")) as GameObject;
+						Obstacle.transform.position = transform.position;
+						Obstacle.transform.rotation = Navigator.transform.rotation;
+						Obstacle.transform.localEulerAngles = new Vector3(Obstacle.transform.localEulerAngles.x,Obstacle.transform.localEulerAngles.y,Random.value * 360);
+						Obstacle.transform.Rotate(Vector3.right * 90,Space.Self);
 				    }
 				}
 			}

@@ -17,10 +17,10 @@ public class Engine4 : MonoBehaviour
 		GlobalVariables = (GlobalVariables)GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
 		GlobalVariables.JetType = 3;
 		gameObject.AddComponent("UpdateBike");
-		GameObject OldBikePart = GameObject.Find("Foc_Eng");
-		if (OldBikePart)
+		GameObject OldFocus = GameObject.Find("Foc_Eng");
+		if (OldFocus)
 		{
-			UnityEngine.Object.Destroy(OldBikePart);
+			UnityEngine.Object.Destroy(OldFocus);
 		}
 		GameObject Focus = UnityEngine.Object.Instantiate(Resources.Load("ArrowFocus")) as GameObject;
 		Focus.name = "Foc_Eng";

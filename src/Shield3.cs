@@ -25,9 +25,9 @@ public class Shield3 : MonoBehaviour
         Focus.transform.parent = transform.parent;
         GameObject[] Parts = GameObject.FindGameObjectsWithTag("BikeParts");
         for (int Counter = 0; Counter < Parts.Length; Counter++) {
-            GameObject _obj = Parts[Counter];
-            _obj.SendMessage("ShowGlass", SendMessageOptions.DontRequireReceiver);
-            _obj.SendMessage("HideEngine", SendMessageOptions.DontRequireReceiver);
+            GameObject part = Parts[Counter];
+            part.SendMessage("ShowGlass", SendMessageOptions.DontRequireReceiver);
+            part.SendMessage("HideEngine", SendMessageOptions.DontRequireReceiver);
         }
     }
 

@@ -7,8 +7,8 @@ public class ShowBike : MonoBehaviour {
 
 public virtual void Start() {
   GameObject[] Bike = GameObject.FindGameObjectsWithTag("BikeParts");		// Preparing part Show animation for all bike parts
-  foreach (GameObject uaa in Bike) {
-  uaa.SendMessage("ShowParts", SendMessageOptions.DontRequireReceiver);
+  foreach (GameObject part in Bike) {
+  part.SendMessage("ShowParts", SendMessageOptions.DontRequireReceiver);
   }
   Destroy(this);
 }

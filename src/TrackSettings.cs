@@ -35,12 +35,12 @@ public class TrackSettings : MonoBehaviour {
 
 		if(GUI.Button(new Rect(Screen.width * 0.5f - 150, Screen.height * 0.5f + 70,300,75),"Continue")){
 
-			var bg4 = Instantiate(Resources.Load("MultiplayerMenu")) as GameObject; 
-			bg4.transform.position = Camera.main.transform.position;
-			bg4.transform.rotation = Camera.main.transform.rotation;
-			bg4.transform.parent = Camera.main.transform;
-			bg4.transform.localScale = new Vector3(1,1,1);
-			bg4.name = "MultiplayerMenu";
+			var mpMenu = Instantiate(Resources.Load("MultiplayerMenu")) as GameObject; 
+			mpMenu.transform.position = Camera.main.transform.position;
+			mpMenu.transform.rotation = Camera.main.transform.rotation;
+			mpMenu.transform.parent = Camera.main.transform;
+			mpMenu.transform.localScale = new Vector3(1,1,1);
+			mpMenu.name = "MultiplayerMenu";
 			Destroy(GameObject.Find("TrackSettings"));	
 		}
 

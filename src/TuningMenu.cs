@@ -13,12 +13,12 @@ public class TuningMenu : MonoBehaviour {
 		mmPos.z -= 20;
 		MM.transform.localPosition = mmPos; 
 
-		var bg4 = Instantiate(Resources.Load("TuningMenu")) as GameObject; 
-		bg4.transform.position = Camera.main.transform.position;
-		bg4.transform.rotation = Camera.main.transform.rotation;
-		bg4.transform.parent = Camera.main.transform;
-		bg4.transform.localScale = new Vector3(1,1,1);
-		bg4.name = "TunningMenu";
+		var tuningMenu = Instantiate(Resources.Load("TuningMenu")) as GameObject; 
+		tuningMenu.transform.position = Camera.main.transform.position;
+		tuningMenu.transform.rotation = Camera.main.transform.rotation;
+		tuningMenu.transform.parent = Camera.main.transform;
+		tuningMenu.transform.localScale = new Vector3(1,1,1);
+		tuningMenu.name = "TunningMenu";
 		Destroy(MM);
 		Destroy(this);
 	}

@@ -10,7 +10,7 @@ public class HeyZapResult : MonoBehaviour {
 		int BLapSec = (int)(Stats.BestTimeLap-(BLapMin*60));
 		int BLapHSec = (int)(Mathf.Floor(Mathf.Clamp(Stats.BestTimeLap-Mathf.Floor(Stats.BestTimeLap),0,0.99F)*100));
 
-		string BLapTime ="  Best Lap "+BLapMin+":"+BLapSec+"."+BLapHSec;
+		string BLapTime ="  Best Lap "+BLapMin+":"+BLapSec.ToString("00")+"."+BLapHSec.ToString("00");
 		
 		
 		int Speed = (int)(Stats.TopSpeed*100);

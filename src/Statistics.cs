@@ -126,8 +126,8 @@ public class Statistics : MonoBehaviour
 		RaceStats RaceStats = (RaceStats) GameObject.Find("RaceStats").GetComponent(typeof(RaceStats));
 		PlayerBike PlayerBike = (PlayerBike) GameObject.Find("Bike1").GetComponent(typeof(PlayerBike));
 		int Minute = (int) Mathf.Floor(BestTimeLap/60);
-		int Second = (int) (BestTimeLap - (Minute*60));
-		int MiliSec = (int) Mathf.Floor(Mathf.Clamp(BestTimeLap - Mathf.Floor(BestTimeLap), 0, .99f)*100);
+		string Second = ((int) (BestTimeLap - (Minute*60))).ToString("00");
+		string MiliSec = ((int) Mathf.Floor(Mathf.Clamp(BestTimeLap - Mathf.Floor(BestTimeLap), 0, .99f)*100)).ToString("00");
 		var BestLap = (TextMesh) GameObject.Find("BestLap").GetComponent(typeof(TextMesh));
 		BestLap.text = " Best Lap:    " + Minute + ":" + Second + "." + MiliSec;
 		var TopSpeedObj = (TextMesh) GameObject.Find("TopSpeed").GetComponent(typeof(TextMesh));

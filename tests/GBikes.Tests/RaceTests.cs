@@ -259,7 +259,7 @@ public class RaceTests : Host
 		RaceScene.Until(() => GameObject.Find("RaceResult"));
 		Scene.Frame();
 		Assert.True(stats.BestTimeLap > 10 && stats.BestTimeLap < 20);
-		string best = (int)stats.BestTimeLap / 60 + ":" + (int)(stats.BestTimeLap % 60) + "." + (int)(stats.BestTimeLap % 1 * 100);
+		string best = string.Format("{0}:{1:00}.{2:00}", (int)stats.BestTimeLap / 60, (int)(stats.BestTimeLap % 60), (int)(stats.BestTimeLap % 1 * 100));
 		string[] texts = { " Best Lap:    " + best, " Top Speed:  " + Mathf.Floor(stats.TopSpeed * 100) + " Kmh", " Position:     " + place,
 			" Collisions:   0", " PowerUps:  0", " Credits:       " + (credits > 0 ? "" + credits : "N/A") };
 		Assert.Equal(texts, new[] { "BestLap", "TopSpeed", "Position", "Collisions", "PowerUps", "CreditsTotal" }.Select(n => RaceScene.Get<TextMesh>(n).text));
@@ -268,6 +268,13 @@ public class RaceTests : Host
 		RaceStats record = RaceScene.Get<RaceStats>("RaceStats");
 		Assert.Equal(raceType == "SP_CQ" ? new[] { best, place, "Yes" } : new[] { "0:00.00", "N/A", "Not Performed" }, new[] { record.CQ_Best, record.CQ_Place, record.CQ_Clean });
 		Assert.Contains("  Position " + place + "  Best Lap " + best, HeyzapLib.checkins.Single());
+		// a lap of a minute and a bit: seconds and hundredths take two digits
+		stats.BestTimeLap = 65.0625f;
+		stats.SetStat();
+		Assert.Equal(" Best Lap:    1:05.06", RaceScene.Get<TextMesh>("BestLap").text);
+		Object.Instantiate(Resources.Load("RaceResults"));
+		Scene.Frame();
+		Assert.Contains("  Best Lap 1:05.06", HeyzapLib.checkins.Last());
 		Assert.Empty(Scene.Errors);
 	}
 

@@ -13,7 +13,7 @@ public virtual IEnumerator Start () {
 
 	while(this.transform.localScale.x < ScaleX) {
 		scale = this.transform.localScale;
-   		scale.x = this.transform.localScale.x + 2.5f * Time.deltaTime;
+   		scale.x = Mathf.Min(this.transform.localScale.x + 2.5f * Time.deltaTime, ScaleX);
 		this.transform.localScale = scale;
    		yield return null;
 	}

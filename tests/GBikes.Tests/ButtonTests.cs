@@ -90,7 +90,7 @@ public class ButtonTests : MenuHost
 		Scene.Run(2);
 		Assert.InRange(b.transform.localScale.x, 0.05f, 0.2f);
 		Scene.Run(1f);
-		Assert.InRange(b.transform.localScale.x, 2, 2.06f);
+		Assert.Equal(2, b.transform.localScale.x);
 		Assert.Null(b.GetComponent("ShowMenu"));
 	}
 

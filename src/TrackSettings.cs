@@ -14,6 +14,7 @@ public class TrackSettings : MonoBehaviour {
 		GlobalVariables = (GlobalVariables) GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
 		Rev = GlobalVariables.Reversed;
 		Out = GlobalVariables.Outside;
+		HC = GlobalVariables.HardCoreMode;
 	
 	}
 

@@ -17,7 +17,7 @@ public class MultiplayerTests : Host
 	public void MultiplayerMenusOpenAndTrackSettingsAreStored()
 	{
 		GlobalVariables gv = Globals();
-		gv.Outside = true;   // kept: TrackSettings starts from the stored settings
+		gv.Outside = gv.HardCoreMode = true;   // kept: TrackSettings starts from the stored settings
 		GameObject cam = Make("Main Camera", typeof(Camera), typeof(MainCamera));
 		cam.tag = "MainCamera";
 		((MainCamera)cam.GetComponent("MainCamera")).LookAtObj = Make("ViewPoint_Main").transform;
@@ -44,7 +44,7 @@ public class MultiplayerTests : Host
 		Assert.Null(GameObject.Find("TrackMenu"));
 		Assert.Contains("Label: Track Settings", GUI.drawn);
 
-		foreach (Vector2 at in new[] { new Vector2(350, 80), new Vector2(350, 160), new Vector2(100, 240) })
+		foreach (Vector2 at in new[] { new Vector2(350, 80), new Vector2(100, 240) })
 		{
 			GUI.click = at;
 			Scene.Run(2);

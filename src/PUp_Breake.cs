@@ -24,6 +24,7 @@ public class PUp_Breake : MonoBehaviour
                 Dialogue.volume = 1.0f;
                 Dialogue.loop = false;
                 Dialogue.Play();
+                Destroy(Helper, Coin.length);
 
 
             FrontDetector FD = (FrontDetector)GameObject.Find("FrontDetector").GetComponent("FrontDetector");

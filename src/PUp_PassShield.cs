@@ -35,6 +35,7 @@ public class PUp_PassShield : MonoBehaviour
                 Dialogue.volume = 1.0f;
                 Dialogue.loop = false;
                 Dialogue.Play();
+                Destroy(Helper, Coin.length);
                 
                 ObstacleMat.color = Color.blue;
                 

@@ -23,6 +23,7 @@ public class PUp_Speed : MonoBehaviour
                 Dialogue.volume = 1.0f;
                 Dialogue.loop = false;
                 Dialogue.Play();
+                Destroy(Helper, Coin.length);
             
 
             FrontDetector FD = (FrontDetector)GameObject.Find("FrontDetector").GetComponent("FrontDetector");

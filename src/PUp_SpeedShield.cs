@@ -36,6 +36,7 @@ public class PUp_SpeedShield : MonoBehaviour
                 Dialogue.volume = 1.0f;
                 Dialogue.loop = false;
                 Dialogue.Play();
+                Destroy(Helper, Coin.length);
 
                 ObstacleMat.color = Color.yellow;
 

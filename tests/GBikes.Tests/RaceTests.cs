@@ -241,6 +241,7 @@ public class RaceTests : Host
 		Assert.True(gv.SpeedShieldMode);
 		Assert.Equal(Color.yellow.g, obstacles.color.g);
 		Assert.Equal(4, RaceScene.Bike.PowerUps);
+		Assert.Null(GameObject.Find("ButtonSound"));   // each pickup's sound goes when played
 		Assert.Equal(0, RaceScene.Bike.CollisionCount);
 		Assert.Empty(Scene.Errors);
 	}

@@ -63,6 +63,7 @@ public class AIOponents : MonoBehaviour
         {
             Debug.Log("kill");
             Destroy(gameObject);
+            enabled = false;
         }
         else
         {

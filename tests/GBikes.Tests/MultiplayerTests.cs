@@ -76,7 +76,7 @@ public class MultiplayerTests : Host
 	public void MultiplayerRaceWaitsForThePlayersRanksThemAndShowsTheRemoteOneAsAGhost()
 	{
 		Network.isServer = true;   // this peer hosts the race of GlobalVariables' PlayerNumber (2) players
-		RaceScene.Load(g => g.SinglePlayer = false);
+		RaceScene.Load(g => g.SinglePlayer = false, 1);   // the level's AI opponent is dropped
 		GameObject prefab = (GameObject)Resources.Load("Bike1");
 		prefab.transform.Find("Bike1").gameObject.AddComponent<PlayerNetworkInit>();   // on each player's bike
 		RaceScene.Touch();

@@ -195,6 +195,7 @@ public class CurveHolder : MonoBehaviour
 		}else{
 		  PupCenterDist = 13;
 		}
+		LastPosition = transform.position;
 		float i = 0;
 		while (i < animation[CurveName].length)
 		{

@@ -57,6 +57,17 @@ public class RaceTests : Host
 	}
 
 	[Fact]
+	public void ALoopAwayFromTheWorldsOriginHasTheSameLength()
+	{
+		RaceScene.Load();
+		GameObject away = new GameObject("Away");
+		away.transform.position = new Vector3(0, 0, 1000);
+		RaceScene.Track.transform.parent = away.transform;
+		RaceScene.Until(() => RaceScene.Track.CurvesReady);
+		Assert.Equal(2 * Mathf.PI * RaceScene.Radius, RaceScene.Track.TrackLenght, 15.0);
+	}
+
+	[Fact]
 	public void GeneratedTrackIsLaidOutWithObstaclesAndTheStartAndFinishOnIt()
 	{
 		RaceScene.Register("GenerateTrack");

@@ -33,7 +33,7 @@ public class PhoneButtons : MonoBehaviour
 		if (Input.touchCount > 0) {
 			Buttons = GameObject.FindGameObjectsWithTag("Button");
 			ray = Camera.main.ScreenPointToRay(Input.touches[0].position);
-			if (Physics.Raycast(ray.origin, ray.direction * 10, out hit)) {
+			if (Physics.Raycast(ray.origin, ray.direction, out hit, 10)) {
 				if (hit.transform.tag == "Button") {
 					foreach (GameObject b in Buttons) {
 						if (b) {

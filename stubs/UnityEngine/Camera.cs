@@ -45,7 +45,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Cast(new Ray(origin, direction), float.PositiveInfinity, -1, out hitInfo); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { return Cast(new Ray(origin, direction), maxDistance, -1, out hitInfo); }
 		public static bool Linecast(Vector3 start, Vector3 end) { RaycastHit hit; return Linecast(start, end, out hit, -1); }
 		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo) { return Linecast(start, end, out hitInfo, -1); }
 		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask) { return Cast(new Ray(start, end - start), Vector3.Distance(start, end), layerMask, out hitInfo); }

@@ -52,6 +52,18 @@ public class ButtonTests : MenuHost
 	}
 
 	[Fact]
+	public void ATouchReachesNoFartherThanTenUnits()
+	{
+		GameObject far = Child(cam, "Far", typeof(BoxCollider));
+		far.transform.localPosition = new Vector3(0, 0, 30);
+		far.GetComponent<BoxCollider>().size = new Vector3(40, 40, 1);
+		Scene.Run(1);
+		Touch(240);
+		Scene.Run(1);
+		Assert.NotEqual("Far", Get<PhoneButtons>("ButtonManager").LastTouchedObject);
+	}
+
+	[Fact]
 	public void DemoVersionSaysFullVersionOnlyForTwoSeconds()
 	{
 		GameObject demo = Press(mainMenu, "Demo", "DemoVersion");
